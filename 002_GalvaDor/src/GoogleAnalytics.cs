@@ -1,0 +1,52 @@
+using System;
+
+namespace GalvaDor
+{
+    class GoogleAnalytics
+    {
+        /// <summary>
+        /// Combine dimensions and metrics together for query use
+        /// </summary>
+        public static string FilterCombine(string dimensionsFilter,string metricsFilter)
+        {
+          string csvOut = dimensionsFilter;
+
+          // ("a", "b") gives "a;b"; empty dimensions give the metrics alone.
+          if (!String.IsNullOrEmpty(csvOut))
+            csvOut += ";";
+
+          if (!String.IsNullOrEmpty(metricsFilter))
+            csvOut += metricsFilter;
+
+          return csvOut;
+        }
+
+        /// <summary>
+        /// Parse the value into a more frienly value for google
+        /// </summary>
+        public static string ParseProperty(string value)
+        {
+            // Stays null when the input has no item followed by ';'.
+            string parsedValue = null;
+
+            var vals = value.Split(';');
+
+            int propienskisCount = 0;
+            // The last piece is skipped, so input must end with ';'. Each item needs four '|'
+            // fields and the first is dropped, e.g. "x|ga:a|==|1;" gives "ga:a==1".
+            for (int i = 0; i < vals.Length - 1; i++)
+            {
+                string val = vals[i];
+                var itemVals = val.Split('|');
+
+                if (propienskisCount > 0)
+                  parsedValue += ";";
+
+                parsedValue += itemVals[1] + itemVals[2] + itemVals[3];
+                propienskisCount++;
+            }
+
+            return parsedValue;
+        }
+    }
+}
