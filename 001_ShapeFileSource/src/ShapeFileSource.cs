@@ -17,6 +17,7 @@ using Microsoft.SqlServer.Types;
 
 using ShapeFileSource;
 using mirelin;
+using GalvaDor;
 
 
 namespace ShapeFileSource

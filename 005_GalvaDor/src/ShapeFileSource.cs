@@ -12,6 +12,7 @@ using System.Collections;
 using System.Linq;
 using System.Windows;
 using System.Text;
+using mirelin;
 
 namespace GalvaDor
 {

@@ -1,0 +1,37 @@
+using System.Linq;
+using Microsoft.SqlServer.Dts.Pipeline;
+using Microsoft.SqlServer.Dts.Pipeline.Host;
+using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
+
+namespace GalvaDor.Tests
+{
+    /// <summary>Does what the SSIS designer and runtime do with a component, as the example does.</summary>
+    internal static class ComponentHost
+    {
+        public static ComponentMetaData100 Create(PipelineComponent component, params string[] settings)
+        {
+            ComponentMetaData100 metaData = new ComponentMetaData100();
+            component.ComponentMetaData = metaData;
+            component.ProvideComponentProperties();
+            foreach (string setting in settings)
+                metaData.CustomPropertyCollection[setting.Substring(0, setting.IndexOf('='))].Value = setting.Substring(setting.IndexOf('=') + 1);
+            return metaData;
+        }
+
+        public static PipelineBuffer Execute(PipelineComponent component)
+        {
+            IDTSOutput100 output = component.ComponentMetaData.OutputCollection[0];
+            PipelineBuffer buffer = new PipelineBuffer(output);
+            component.BufferManager = new BufferManager100(component.ComponentMetaData);
+            component.PreExecute();
+            component.PrimeOutput(1, new[] { output.ID }, new[] { buffer });
+            component.PostExecute();
+            return buffer;
+        }
+
+        public static string[] Events(ComponentMetaData100 metaData, string kind)
+        {
+            return metaData.Events.Where(e => e.Kind == kind).Select(e => e.Description).ToArray();
+        }
+    }
+}
