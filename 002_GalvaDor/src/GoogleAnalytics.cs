@@ -2,25 +2,8 @@ using System;
 
 namespace GalvaDor
 {
-    class GoogleAnalytics
+    partial class GoogleAnalytics
     {
-        /// <summary>
-        /// Combine dimensions and metrics together for query use
-        /// </summary>
-        public static string FilterCombine(string dimensionsFilter,string metricsFilter)
-        {
-          string csvOut = dimensionsFilter;
-
-          // ("a", "b") gives "a;b"; empty dimensions give the metrics alone.
-          if (!String.IsNullOrEmpty(csvOut))
-            csvOut += ";";
-
-          if (!String.IsNullOrEmpty(metricsFilter))
-            csvOut += metricsFilter;
-
-          return csvOut;
-        }
-
         /// <summary>
         /// Parse the value into a more frienly value for google
         /// </summary>

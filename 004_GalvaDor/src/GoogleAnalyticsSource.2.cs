@@ -378,7 +378,7 @@ namespace GalvaDor
                     try
                     {
                         bool HasRows = true;
-                        int _index = 0;
+                        int _index = 1;
                         while (HasRows)
                         {
                             query.StartIndex = _index;
@@ -458,7 +458,7 @@ namespace GalvaDor
                                 }
                             }
 
-                            _index += 1001;
+                            _index += 1000;
                         }
  
                     }
@@ -552,8 +552,8 @@ namespace GalvaDor
 
                     for (int i = 0; i < ColumnList.Length; i++)
                     {
-                        GoogleDimensions GD = new GoogleDimensions();
-                        GoogleMetrics GM = new GoogleMetrics();
+                        GoogleDimensions GD = new GoogleDimensions(null);
+                        GoogleMetrics GM = new GoogleMetrics(null);
                         
                         //Define required variables
                         int CodePage = 0, Length = 0, Precision = 0, Scale = 0;

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace GalvaDor
 {
-    internal class GoogleAnalytics
+    internal partial class GoogleAnalytics
     {
         
         //Parse dataFeed by entries and create the column and rows of a DataTable
@@ -107,11 +107,28 @@ namespace GalvaDor
         }
 
         /// <summary>
-        /// The catalogue is read once into Metrics here; the lookup methods below parse the
-        /// embedded XML again on every call.
+        /// The catalogue is read once into Metrics here; the lookup methods below parse it again
+        /// on every call.
         /// </summary>
-        public GoogleMetrics()
+        private string _path;
+
+        public string Path { get { return _path; } set { _path = value; } }
+
+        /// <summary>
+        /// The file at Path, or the embedded catalogue when Path is empty, the "<Embedded
+        /// Resource>" marker or a file that does not exist.
+        /// </summary>
+        private Stream MetricStream
         {
+            get
+            {
+                return (string.IsNullOrEmpty(_path) || _path == "<Embedded Resource>" || !File.Exists(_path)) ? new MemoryStream(GalvaDor.Properties.Resources.Metrics) : (Stream)new FileStream(_path, FileMode.Open, FileAccess.Read);
+            }
+        }
+
+        public GoogleMetrics(string metricsPath)
+        {
+            Path = metricsPath;
             //Create DataTable 
             //Create Columns
             CreateDataTable();
@@ -135,7 +152,7 @@ namespace GalvaDor
 
         public void LoadXML()
         {
-            Stream s = new MemoryStream(GalvaDor.Properties.Resources.Metrics);
+            Stream s = MetricStream;
 
 
             // Elements("Metrics") only takes direct children named Metrics of the root, so each
@@ -157,7 +174,7 @@ namespace GalvaDor
         /// </summary>
         public bool Exist(string APIName)
         {
-            Stream s = new MemoryStream(GalvaDor.Properties.Resources.Metrics);
+            Stream s = MetricStream;
             bool retVal = false;
             try
             {
@@ -185,7 +202,7 @@ namespace GalvaDor
         public string GetDescription(string APIName)
         {
             
-            Stream s = new MemoryStream(GalvaDor.Properties.Resources.Metrics);
+            Stream s = MetricStream;
 
 
             var metrics = from m in XElement.Load(XmlReader.Create(s)).Elements("Metrics")
@@ -209,7 +226,7 @@ namespace GalvaDor
         /// </summary>
         public string GetDataType(string APIName)
         {
-            Stream s = new MemoryStream(GalvaDor.Properties.Resources.Metrics);
+            Stream s = MetricStream;
             string DataType = null;
             try
             {
@@ -234,7 +251,7 @@ namespace GalvaDor
         /// </summary>
         public string GetLength(string APIName)
         {
-            Stream s = new MemoryStream(GalvaDor.Properties.Resources.Metrics);
+            Stream s = MetricStream;
             string DataType = null;
             try
             {
@@ -255,7 +272,7 @@ namespace GalvaDor
 
         public string GetPrecision(string APIName)
         {
-            Stream s = new MemoryStream(GalvaDor.Properties.Resources.Metrics);
+            Stream s = MetricStream;
             string DataType = null;
             try
             {
@@ -276,7 +293,7 @@ namespace GalvaDor
 
         public string GetScale(string APIName)
         {
-            Stream s = new MemoryStream(GalvaDor.Properties.Resources.Metrics);
+            Stream s = MetricStream;
             string DataType = null;
             try
             {
@@ -296,9 +313,9 @@ namespace GalvaDor
         /// <summary>
         /// Returns null when nothing matches. This is the only lookup that disposes its stream.
         /// </summary>
-        public string GetID(string APIName)
+        public string GetId(string APIName)
         {
-            Stream s = new MemoryStream(GalvaDor.Properties.Resources.Metrics);
+            Stream s = MetricStream;
 
             var metrics = from m in XElement.Load(XmlReader.Create(s)).Elements("Metrics")
                           where m.Element("APIName").Value == APIName

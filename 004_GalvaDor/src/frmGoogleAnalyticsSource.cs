@@ -9,7 +9,6 @@ namespace GalvaDor
 	using Google.GData.Extensions;
 	using GalvaDor.Properties;
 	using Microsoft.SqlServer.Dts.Runtime;
-	using Microsoft.SqlServer.Dts.Runtime.Design;
 	using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 	using Microsoft.SqlServer.Dts.Pipeline;
 	using Variable = Microsoft.SqlServer.Dts.Runtime.Variable;
@@ -308,18 +307,18 @@ namespace GalvaDor
                 try
                 {
 
-                    frmPreview p = new frmPreview();
+                    FrmPreview p = new FrmPreview();
 
                     DataTable temp = GoogleAnalytics.AsDataTable(
                         this.Service.Query(query),
                         query);
 
-                    p.dtgaData = temp;
+                    p.DtgaData = temp;
                     p.ShowDialog();
                 }
                 catch (Exception v)
                 {
-                    frmCustomError frm = new frmCustomError();
+                    FrmCustomError frm = new FrmCustomError();
                     frm.PErrorText = v.ToString();
                     frm.ShowDialog(); 
                 }
@@ -368,12 +367,12 @@ namespace GalvaDor
 		private void frmGoogleAnalyticsSource_Load(object sender, EventArgs e)
 		{
 
-            gaDim = new GoogleDimensions();
+            gaDim = new GoogleDimensions(null);
             this.clbDimension.DataSource = gaDim.Dimensions;
             this.clbDimension.DisplayMember = "Name";
             this.clbDimension.ValueMember = "APIName";
 
-			gaMet = new GoogleMetrics();
+			gaMet = new GoogleMetrics(null);
 			this.clbMetrics.DataSource = gaMet.Metrics;
 			this.clbMetrics.DisplayMember = "Name";
 			this.clbMetrics.ValueMember = "APIName";
@@ -554,7 +553,7 @@ namespace GalvaDor
 				foreach (DataRowView row in this.clbMetrics.CheckedItems)
 				{ 
                     
-                    if (gaDim.UnvalidMetrics(row1["APIName"].ToString(), row[clbMetrics.ValueMember].ToString()))
+                    if (gaDim.InvalidMetrics(row1["APIName"].ToString(), row[clbMetrics.ValueMember].ToString()))
 					{
 						MessageBox.Show("The slected dimension \"" + row1["Name"].ToString() + "\" and selected metric \"" + row[clbMetrics.DisplayMember].ToString() + "\" are not valid combinations.", AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         e.NewValue = CheckState.Unchecked;
@@ -574,7 +573,7 @@ namespace GalvaDor
 
 				foreach (DataRowView row in this.clbDimension.CheckedItems)
 				{
-                    if (gaDim.UnvalidMetrics(row[clbDimension.ValueMember].ToString(), row1["APIName"].ToString()))
+                    if (gaDim.InvalidMetrics(row[clbDimension.ValueMember].ToString(), row1["APIName"].ToString()))
 					{
 						MessageBox.Show("The slected dimension \"" + row[clbDimension.DisplayMember].ToString() + "\" and selected metric \"" + row1["Name"].ToString() + "\" are not valid combinations.", AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         e.NewValue = CheckState.Unchecked;
