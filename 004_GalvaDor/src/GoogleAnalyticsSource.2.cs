@@ -39,6 +39,8 @@ namespace GalvaDor
         private IDTSCustomProperty100 IDTS_DimensionsFilter;
         private IDTSCustomProperty100 IDTS_MetricsFilter;
         private IDTSCustomProperty100 IDTS_DefaultSegments;
+        private IDTSCustomProperty100 IDTS_DimensionsPath;
+        private IDTSCustomProperty100 IDTS_MetricsPath;
         private ArrayList m_columnInfo;
         private bool bCancel;
 
@@ -129,6 +131,17 @@ namespace GalvaDor
             IDTS_DefaultSegments.Name = "DefaultSegments";
             IDTS_DefaultSegments.Description = "DefaultSegments";
             IDTS_DefaultSegments.ExpressionType = DTSCustomPropertyExpressionType.CPET_NOTIFY;
+
+            // The catalogue files chosen in the editor; empty means the embedded catalogues.
+            IDTS_DimensionsPath = ComponentMetaData.CustomPropertyCollection.New();
+            IDTS_DimensionsPath.Name = "DimensionsPath";
+            IDTS_DimensionsPath.Description = "DimensionsPath";
+            IDTS_DimensionsPath.ExpressionType = DTSCustomPropertyExpressionType.CPET_NOTIFY;
+
+            IDTS_MetricsPath = ComponentMetaData.CustomPropertyCollection.New();
+            IDTS_MetricsPath.Name = "MetricsPath";
+            IDTS_MetricsPath.Description = "MetricsPath";
+            IDTS_MetricsPath.ExpressionType = DTSCustomPropertyExpressionType.CPET_NOTIFY;
 
 
             //Configure the Output
@@ -552,8 +565,8 @@ namespace GalvaDor
 
                     for (int i = 0; i < ColumnList.Length; i++)
                     {
-                        GoogleDimensions GD = new GoogleDimensions(null);
-                        GoogleMetrics GM = new GoogleMetrics(null);
+                        GoogleDimensions GD = new GoogleDimensions(Convert.ToString(ComponentMetaData.CustomPropertyCollection["DimensionsPath"].Value));
+                        GoogleMetrics GM = new GoogleMetrics(Convert.ToString(ComponentMetaData.CustomPropertyCollection["MetricsPath"].Value));
                         
                         //Define required variables
                         int CodePage = 0, Length = 0, Precision = 0, Scale = 0;

@@ -99,6 +99,18 @@ namespace GalvaDor
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();
             this.clbDefaultSegments = new System.Windows.Forms.ListBox();
+            this.btnOpenMetrics = new System.Windows.Forms.Button();
+            this.btnOpenDimensions = new System.Windows.Forms.Button();
+            this.txtMetricsPath = new System.Windows.Forms.TextBox();
+            this.lblMetrics = new System.Windows.Forms.Label();
+            this.txtDimensionsPath = new System.Windows.Forms.TextBox();
+            this.lblDimensions = new System.Windows.Forms.Label();
+            this.txtAPICode = new System.Windows.Forms.TextBox();
+            this.lblAPICode = new System.Windows.Forms.Label();
+            this.cbAPIVersion = new System.Windows.Forms.ComboBox();
+            this.lblGoogleAPI = new System.Windows.Forms.Label();
+            this.ofdDimensions = new System.Windows.Forms.OpenFileDialog();
+            this.ofdMetrics = new System.Windows.Forms.OpenFileDialog();
             this.tcConfig.SuspendLayout();
             this.tpConfiguration.SuspendLayout();
             this.groupBox1.SuspendLayout();
@@ -172,12 +184,119 @@ namespace GalvaDor
             this.tpConfiguration.Controls.Add(this.dtpEndDate);
             this.tpConfiguration.Controls.Add(this.lblProfile);
             this.tpConfiguration.Controls.Add(this.cbbProfile);
+            this.tpConfiguration.Controls.Add(this.btnOpenMetrics);
+            this.tpConfiguration.Controls.Add(this.btnOpenDimensions);
+            this.tpConfiguration.Controls.Add(this.txtMetricsPath);
+            this.tpConfiguration.Controls.Add(this.lblMetrics);
+            this.tpConfiguration.Controls.Add(this.txtDimensionsPath);
+            this.tpConfiguration.Controls.Add(this.lblDimensions);
+            this.tpConfiguration.Controls.Add(this.txtAPICode);
+            this.tpConfiguration.Controls.Add(this.lblAPICode);
+            this.tpConfiguration.Controls.Add(this.cbAPIVersion);
+            this.tpConfiguration.Controls.Add(this.lblGoogleAPI);
             this.tpConfiguration.Location = new System.Drawing.Point(4, 22);
             this.tpConfiguration.Name = "tpConfiguration";
             this.tpConfiguration.Size = new System.Drawing.Size(492, 356);
             this.tpConfiguration.TabIndex = 0;
             this.tpConfiguration.Text = "Configuration";
             this.tpConfiguration.UseVisualStyleBackColor = true;
+            // 
+            // btnOpenMetrics
+            // 
+            this.btnOpenMetrics.Location = new System.Drawing.Point(455, 284);
+            this.btnOpenMetrics.Name = "btnOpenMetrics";
+            this.btnOpenMetrics.Size = new System.Drawing.Size(25, 23);
+            this.btnOpenMetrics.TabIndex = 26;
+            this.btnOpenMetrics.Text = "...";
+            this.btnOpenMetrics.UseVisualStyleBackColor = true;
+            this.btnOpenMetrics.Click += new System.EventHandler(this.btnOpenMetrics_Click);
+            // 
+            // btnOpenDimensions
+            // 
+            this.btnOpenDimensions.Location = new System.Drawing.Point(455, 258);
+            this.btnOpenDimensions.Name = "btnOpenDimensions";
+            this.btnOpenDimensions.Size = new System.Drawing.Size(25, 23);
+            this.btnOpenDimensions.TabIndex = 25;
+            this.btnOpenDimensions.Text = "...";
+            this.btnOpenDimensions.UseVisualStyleBackColor = true;
+            this.btnOpenDimensions.Click += new System.EventHandler(this.btnOpenDimensions_Click);
+            // 
+            // txtMetricsPath
+            // 
+            this.txtMetricsPath.Location = new System.Drawing.Point(79, 286);
+            this.txtMetricsPath.Name = "txtMetricsPath";
+            this.txtMetricsPath.Size = new System.Drawing.Size(370, 20);
+            this.txtMetricsPath.TabIndex = 24;
+            this.txtMetricsPath.Text = "<Embedded Resource>";
+            this.txtMetricsPath.Leave += new System.EventHandler(this.txtMetricsPath_Leave);
+            // 
+            // lblMetrics
+            // 
+            this.lblMetrics.AutoSize = true;
+            this.lblMetrics.Location = new System.Drawing.Point(3, 289);
+            this.lblMetrics.Name = "lblMetrics";
+            this.lblMetrics.Size = new System.Drawing.Size(44, 13);
+            this.lblMetrics.TabIndex = 23;
+            this.lblMetrics.Text = "Metrics:";
+            // 
+            // txtDimensionsPath
+            // 
+            this.txtDimensionsPath.Location = new System.Drawing.Point(79, 260);
+            this.txtDimensionsPath.Name = "txtDimensionsPath";
+            this.txtDimensionsPath.Size = new System.Drawing.Size(370, 20);
+            this.txtDimensionsPath.TabIndex = 22;
+            this.txtDimensionsPath.Text = "<Embedded Resource>";
+            this.txtDimensionsPath.Leave += new System.EventHandler(this.txtDimensionsPath_Leave);
+            // 
+            // lblDimensions
+            // 
+            this.lblDimensions.AutoSize = true;
+            this.lblDimensions.Location = new System.Drawing.Point(3, 263);
+            this.lblDimensions.Name = "lblDimensions";
+            this.lblDimensions.Size = new System.Drawing.Size(64, 13);
+            this.lblDimensions.TabIndex = 21;
+            this.lblDimensions.Text = "Dimensions:";
+            // 
+            // txtAPICode
+            // 
+            this.txtAPICode.Enabled = false;
+            this.txtAPICode.Location = new System.Drawing.Point(79, 234);
+            this.txtAPICode.Name = "txtAPICode";
+            this.txtAPICode.Size = new System.Drawing.Size(401, 20);
+            this.txtAPICode.TabIndex = 20;
+            // 
+            // lblAPICode
+            // 
+            this.lblAPICode.AutoSize = true;
+            this.lblAPICode.Enabled = false;
+            this.lblAPICode.Location = new System.Drawing.Point(3, 237);
+            this.lblAPICode.Name = "lblAPICode";
+            this.lblAPICode.Size = new System.Drawing.Size(55, 13);
+            this.lblAPICode.TabIndex = 19;
+            this.lblAPICode.Text = "API Code:";
+            // 
+            // cbAPIVersion
+            // 
+            this.cbAPIVersion.Enabled = false;
+            this.cbAPIVersion.FormattingEnabled = true;
+            this.cbAPIVersion.Items.AddRange(new object[] {
+            "Core Reporting API Version 3.0",
+            "Core Reporting API Version 2.4"});
+            this.cbAPIVersion.Location = new System.Drawing.Point(79, 207);
+            this.cbAPIVersion.Name = "cbAPIVersion";
+            this.cbAPIVersion.Size = new System.Drawing.Size(401, 21);
+            this.cbAPIVersion.TabIndex = 18;
+            this.cbAPIVersion.Text = "Core Reporting API Version 2.4";
+            // 
+            // lblGoogleAPI
+            // 
+            this.lblGoogleAPI.AutoSize = true;
+            this.lblGoogleAPI.Enabled = false;
+            this.lblGoogleAPI.Location = new System.Drawing.Point(2, 210);
+            this.lblGoogleAPI.Name = "lblGoogleAPI";
+            this.lblGoogleAPI.Size = new System.Drawing.Size(64, 13);
+            this.lblGoogleAPI.TabIndex = 17;
+            this.lblGoogleAPI.Text = "Google API:";
             // 
             // groupBox1
             // 
@@ -331,8 +450,6 @@ namespace GalvaDor
             // 
             this.clbMetrics.Dock = System.Windows.Forms.DockStyle.Fill;
             this.clbMetrics.FormattingEnabled = true;
-            this.clbMetrics.Items.AddRange(new object[] {
-            ""});
             this.clbMetrics.Location = new System.Drawing.Point(0, 0);
             this.clbMetrics.Margin = new System.Windows.Forms.Padding(0);
             this.clbMetrics.Name = "clbMetrics";
@@ -836,6 +953,16 @@ namespace GalvaDor
             this.clbDefaultSegments.Size = new System.Drawing.Size(492, 351);
             this.clbDefaultSegments.TabIndex = 0;
             // 
+            // ofdDimensions
+            // 
+            this.ofdDimensions.FileName = "Dimensions.xml";
+            this.ofdDimensions.Filter = "XML files|*.xml|All files|*.*";
+            // 
+            // ofdMetrics
+            // 
+            this.ofdMetrics.FileName = "Metrics.xml";
+            this.ofdMetrics.Filter = "XML files|*.xml|All files|*.*";
+            // 
             // frmGoogleAnalyticsSource
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -946,5 +1073,17 @@ namespace GalvaDor
         private System.Windows.Forms.TabPage tpSegemnts;
         private System.Windows.Forms.DataGridViewTextBoxColumn txtMetrics;
         private System.Windows.Forms.ListBox clbDefaultSegments;
+        private System.Windows.Forms.Label lblGoogleAPI;
+        private System.Windows.Forms.ComboBox cbAPIVersion;
+        private System.Windows.Forms.Label lblAPICode;
+        private System.Windows.Forms.TextBox txtAPICode;
+        private System.Windows.Forms.TextBox txtDimensionsPath;
+        private System.Windows.Forms.Label lblDimensions;
+        private System.Windows.Forms.TextBox txtMetricsPath;
+        private System.Windows.Forms.Label lblMetrics;
+        private System.Windows.Forms.Button btnOpenDimensions;
+        private System.Windows.Forms.Button btnOpenMetrics;
+        private System.Windows.Forms.OpenFileDialog ofdDimensions;
+        private System.Windows.Forms.OpenFileDialog ofdMetrics;
     }
 }

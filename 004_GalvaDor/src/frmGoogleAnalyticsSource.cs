@@ -3,6 +3,7 @@ namespace GalvaDor
 	using System;
 	using System.Collections.Generic;
 	using System.Data;
+	using System.IO;
 	using System.Windows.Forms;
 	using Google.GData.Analytics;
 	using Google.GData.Client;
@@ -42,6 +43,8 @@ namespace GalvaDor
 		private string _Dimensions = null;
 		private string _Metrics = null;
 		private string _DefaultSegments = null;
+		private string _DimensionsPath = null;
+		private string _MetricsPath = null;
 		#endregion
 
 		#region Private Fields
@@ -109,7 +112,7 @@ namespace GalvaDor
             get
             {
                 // Stored as yyyy-MM-dd, for example 2010-06-01. The setter parses the same text
-                // back through the picker.
+                // back into the picker.
                 _StartDate = this.dtpStartDate.Value.ToString("yyyy-MM-dd");
                 return _StartDate;
             }
@@ -117,7 +120,7 @@ namespace GalvaDor
             {
                 _StartDate = value;
                 // A date before the picker's MinDate of 2005-01-01 cannot be assigned.
-                this.dtpStartDate.Text = value;
+                this.dtpStartDate.Value = DateTime.Parse(value);
             }
         }
 
@@ -130,7 +133,7 @@ namespace GalvaDor
             }
             set
             {
-                this.dtpEndDate.Text = value;
+                this.dtpEndDate.Value = DateTime.Parse(value);
                 _EndDate = value;
             }
         }
@@ -267,6 +270,62 @@ namespace GalvaDor
                 
             }
         }
+		private String DimensionsPath
+		{
+			get
+			{
+				return _DimensionsPath;
+			}
+			set
+			{
+				if (String.IsNullOrEmpty(value) || value == "<Embedded Resource>")
+				{
+					_DimensionsPath = null;
+				}
+				else
+				{
+					_DimensionsPath = value;
+				}
+
+				if (String.IsNullOrEmpty(_DimensionsPath))
+				{
+					this.txtDimensionsPath.Text = "<Embedded Resource>";
+				}
+				else
+				{
+					this.txtDimensionsPath.Text = value;
+				}
+			}
+		}
+
+		private String MetricsPath
+		{
+			get
+			{
+				return _MetricsPath;
+			}
+			set
+			{
+				if (String.IsNullOrEmpty(value) || value == "<Embedded Resource>")
+				{
+					_MetricsPath = null;
+				}
+				else
+				{
+					_MetricsPath = value;
+				}
+
+				if (String.IsNullOrEmpty(_MetricsPath))
+				{
+					this.txtMetricsPath.Text = "<Embedded Resource>";
+				}
+				else
+				{
+					this.txtMetricsPath.Text = value;
+				}     
+			}
+		}
+
 		#endregion
 		#region Constructors
 
@@ -364,18 +423,50 @@ namespace GalvaDor
 			}
 		}
 
+		private void BuildDimensions()
+		{
+			gaDim = new GoogleDimensions(DimensionsPath);
+
+			// Dimensions
+			clbDimension.DataSource = gaDim.Dimensions;
+			clbDimension.DisplayMember = "Name";
+			clbDimension.ValueMember = "APIName";
+		}
+
+		private void BuildMetrics()
+		{
+			gaMet = new GoogleMetrics(MetricsPath);
+
+			clbMetrics.DataSource = gaMet.Metrics;
+			clbMetrics.DisplayMember = "Name";
+			clbMetrics.ValueMember = "APIName";
+		}
+
 		private void frmGoogleAnalyticsSource_Load(object sender, EventArgs e)
 		{
 
-            gaDim = new GoogleDimensions(null);
-            this.clbDimension.DataSource = gaDim.Dimensions;
-            this.clbDimension.DisplayMember = "Name";
-            this.clbDimension.ValueMember = "APIName";
+			// Set dimension
+			if (_dtsComponentMetadata.CustomPropertyCollection["DimensionsPath"].Value != null)
+			{
+				DimensionsPath = _dtsComponentMetadata.CustomPropertyCollection["DimensionsPath"].Value.ToString();
+				if (!File.Exists(DimensionsPath))
+				{
+					MessageBox.Show("The specified Dimension file does not exist.", "SSIS Google Analytics Source", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					DimensionsPath = null;
+				}
+			}
+			BuildDimensions();
 
-			gaMet = new GoogleMetrics(null);
-			this.clbMetrics.DataSource = gaMet.Metrics;
-			this.clbMetrics.DisplayMember = "Name";
-			this.clbMetrics.ValueMember = "APIName";
+			// Set metric
+			if (_dtsComponentMetadata.CustomPropertyCollection["MetricsPath"].Value != null)
+			{
+				MetricsPath = _dtsComponentMetadata.CustomPropertyCollection["MetricsPath"].Value.ToString();
+				if (!File.Exists(MetricsPath))
+				{
+					MessageBox.Show("The specified Metrics file does not exist.", "SSIS Google Analytics Source", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MetricsPath = null;
+				}
+			}
 
 			// The order matters: the lists are bound above, dimensions and metrics are restored
 			// before their filters, and the profile is restored only after Connect has filled
@@ -548,7 +639,7 @@ namespace GalvaDor
 			// Dimensions setter also passes through here.
 			if (e.NewValue == CheckState.Checked)
 			{
-				DataRowView row1 = (DataRowView)clbDimension.SelectedItem;
+				DataRowView row1 = (DataRowView)clbDimension.Items[e.Index];
 				
 				foreach (DataRowView row in this.clbMetrics.CheckedItems)
 				{ 
@@ -569,7 +660,7 @@ namespace GalvaDor
 			// one message is shown.
 			if (e.NewValue == CheckState.Checked)
 			{
-				DataRowView row1 = (DataRowView)clbMetrics.SelectedItem;
+				DataRowView row1 = (DataRowView)clbMetrics.Items[e.Index];
 
 				foreach (DataRowView row in this.clbDimension.CheckedItems)
 				{
@@ -604,6 +695,8 @@ namespace GalvaDor
                 _dtsComponentMetadata.CustomPropertyCollection["DefaultSegments"].Value = this.DefaultSegments;
                 _dtsComponentMetadata.CustomPropertyCollection["StartDate"].Value = this.StartDate;
                 _dtsComponentMetadata.CustomPropertyCollection["EndDate"].Value = this.EndDate;
+                _dtsComponentMetadata.CustomPropertyCollection["DimensionsPath"].Value = DimensionsPath;
+                _dtsComponentMetadata.CustomPropertyCollection["MetricsPath"].Value = MetricsPath;
                 // Filters are saved in the four-field form so Load can rebuild each row's name,
                 // API name, operator and expression.
                 _dtsComponentMetadata.CustomPropertyCollection["MetricsFilter"].Value = GetMetricsFilter(true);
@@ -906,5 +999,43 @@ namespace GalvaDor
 			GetSegemnts();
 		}
 
+
+		private void btnOpenDimensions_Click(object sender, EventArgs e)
+		{
+			if (this.ofdDimensions.ShowDialog() == DialogResult.OK)
+			{
+				this.DimensionsPath = ofdDimensions.FileName;
+				BuildDimensions();
+			}
+		}
+
+		private void btnOpenMetrics_Click(object sender, EventArgs e)
+		{
+			if (this.ofdMetrics.ShowDialog() == DialogResult.OK)
+			{
+				this.MetricsPath = ofdMetrics.FileName;
+				BuildMetrics();
+			}
+		}
+
+		private void txtDimensionsPath_Leave(object sender, EventArgs e)
+		{
+			if (String.IsNullOrEmpty(txtDimensionsPath.Text))
+			{
+				this.DimensionsPath = null;
+				txtDimensionsPath.Text = "<Embedded Resource>";
+			}
+			BuildDimensions();
+		}
+
+		private void txtMetricsPath_Leave(object sender, EventArgs e)
+		{
+			if (String.IsNullOrEmpty(txtMetricsPath.Text))
+			{
+				this.MetricsPath = null;
+				txtMetricsPath.Text = "<Embedded Resource>";
+			}
+			BuildMetrics();
+		}
 	}
 }
