@@ -467,6 +467,7 @@ namespace GalvaDor
 					MetricsPath = null;
 				}
 			}
+			BuildMetrics();
 
 			// The order matters: the lists are bound above, dimensions and metrics are restored
 			// before their filters, and the profile is restored only after Connect has filled
@@ -783,9 +784,9 @@ namespace GalvaDor
 
 		private void SetProfile(DataTable AccountFeed)
 		{
-			this.cbbProfile.DataSource = AccountFeed;
 			this.cbbProfile.ValueMember = "ID";
 			this.cbbProfile.DisplayMember = "Name";
+			this.cbbProfile.DataSource = AccountFeed;
 			// On an account with no profiles this throws. Connect's catch then leaves _Login
 			// false. Binding also raises SelectedIndexChanged, which loads segments.
 			this.cbbProfile.SelectedIndex = 0;
