@@ -30,7 +30,7 @@ namespace GalvaDor
               dataType = typeof(float).ToString();
               break;
             case "TIME":
-              dataType = typeof(DateTime).ToString();
+              dataType = typeof(double).ToString();
               break;
             default:
               dataType = typeof(string).ToString();

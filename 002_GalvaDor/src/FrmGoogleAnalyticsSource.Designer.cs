@@ -579,7 +579,6 @@ namespace GalvaDor
             this.cbDimensionFilter.Location = new System.Drawing.Point(3, 5);
             this.cbDimensionFilter.Name = "cbDimensionFilter";
             this.cbDimensionFilter.Size = new System.Drawing.Size(218, 21);
-            this.cbDimensionFilter.Sorted = true;
             this.cbDimensionFilter.TabIndex = 2;
             // 
             // dgvDimensionsFilter

@@ -95,7 +95,7 @@ namespace GalvaDor
             get
             {
                 // yyyy-MM-dd is both the date form sent to the API and the form stored in the
-                // component. The setter parses it back through the picker's Text.
+                // component. The setter parses it back into the picker.
                 _startDate = dtpStartDate.Value.ToString("yyyy-MM-dd");
 
                 return _startDate;
@@ -103,7 +103,7 @@ namespace GalvaDor
             set
             {
                 _startDate = value;
-                dtpStartDate.Text = value;
+                dtpStartDate.Value = DateTime.Parse(value);
             }
         }
 
@@ -117,7 +117,7 @@ namespace GalvaDor
             }
             set
             {
-                dtpEndDate.Text = value;
+                dtpEndDate.Value = DateTime.Parse(value);
                 _endDate = value;
             }
         }
@@ -325,7 +325,7 @@ namespace GalvaDor
         private bool _login;
         private string _refreshToken;
 
-        private Authenticator _auth;
+        private GoogleAnalyticsClient _auth;
         #endregion
 
         /// <summary>
@@ -1059,24 +1059,22 @@ namespace GalvaDor
         {
             try
             {
-                // A new Authenticator is created on every sign-in and replaces any earlier one.
-                _auth = new Authenticator(true)
+                // A new client is created on every sign-in, with the stored refresh token, and
+                // replaces any earlier one.
+                _auth = new GoogleAnalyticsClient(_refreshToken)
                            {
                                TimeOut = new TimeSpan(0, 0, 0, _timeOut)
                            };
 
-                // The stored refresh token is passed on only when it is non-empty.
-                if (!string.IsNullOrEmpty(_refreshToken))
-                    _auth.RefreshToken = _refreshToken;
                 _login = _auth.Login();
 
                 if (_login)
                 {
                     txtAccessToken.Text = _auth.AccessToken;
-                    txtExpires.Text = string.Format("{0} (UTC)", _auth.ExpiresIn.ToString());
+                    txtExpires.Text = string.Format("{0} (UTC)", _auth.AccessTokenExpirationUtc.ToString());
                     // The token is read back after sign-in, so a newly issued one replaces the
                     // stored one.
-                    _refreshToken = _auth.RefreshToken;
+                    _refreshToken = GoogleAnalyticsClient.RefreshToken;
 
                     cbAccount.Enabled = _login;
                     cbWebProperty.Enabled = _login;

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Google.Apis.Analytics.v3;
 using Google.Apis.Authentication.OAuth2;
@@ -18,7 +20,7 @@ namespace GalvaDor
         /// Static, so every instance shares this state and Logout clears it for all of them.
         /// </summary>
         private static DotNetOpenAuth.OAuth2.IAuthorizationState _state;
-        private readonly NativeApplicationClient _nativeApp;
+        private NativeApplicationClient _nativeApp;
         private OAuth2Authenticator<NativeApplicationClient> _authenticator;
 
         /// <summary>
@@ -100,9 +102,6 @@ namespace GalvaDor
         /// </summary>
         public static OAuth2Authenticator<NativeApplicationClient> Authenticator { get; set; }
 
-        //analyics service
-        private AnalyticsService _service = null;
-
         public GoogleAnalyticsClient(string refreshToken)
         {
             // The token is static: constructing another client replaces the one that every
@@ -115,9 +114,8 @@ namespace GalvaDor
         /// </summary>
         public bool Login()
         {
-            // No request is sent here; the authenticator calls GetAuthorization only when a
-            // request needs authorization, so true means only that the objects were built. Any
-            // exception yields false.
+            // The authorization is loaded here (GetAuthorization), so true means signed in. Any
+            // exception, such as a refused code or refresh token, yields false.
             try
             {
                 // create client
@@ -126,17 +124,19 @@ namespace GalvaDor
                     ClientIdentifier = ClientId,
                     ClientSecret = ClientSecret
                 };
+                _nativeApp = nativeClient;
 
                 // Service auth
                 _authenticator = new OAuth2Authenticator<NativeApplicationClient>(nativeClient, GetAuthorization);
 
-                _service = new AnalyticsService(new BaseClientService.Initializer
+                Service = new AnalyticsService(new BaseClientService.Initializer
                 {
                     Authenticator = _authenticator,
                     ApplicationName = ApplicationName
                 });
 
-                return true;
+                _authenticator.LoadAccessToken();
+                return _authenticator.State != null;
             }
             catch (Exception)
             {
@@ -165,7 +165,7 @@ namespace GalvaDor
                 state.RefreshToken = RefreshToken;
                 bool success = arg.RefreshToken(state);
                 if (success)
-                    return state;
+                    return _state = state;
             }            
 
             var frmBrowser = new FrmBrowser
@@ -182,7 +182,7 @@ namespace GalvaDor
 
             // Keeping the newly issued refresh token lets later authorizations skip the browser.
             RefreshToken = state.RefreshToken;
-            return result;
+            return _state = result;
         }
 
         /// <summary>
@@ -216,6 +216,45 @@ namespace GalvaDor
             _state = null;
             RefreshToken = null;
             Service = null;
+        }
+
+        /// <summary>
+        /// Time allowed for a request
+        /// </summary>
+        public TimeSpan TimeOut { get; set; }
+
+        /// <summary>
+        /// The user's accounts, as rows of Id and SSISName (the name shown)
+        /// </summary>
+        public DataTable GetAccounts()
+        {
+            return ToTable(Service.Management.Accounts.List().Execute().Items.Select(a => new[] { a.Id, a.Name }));
+        }
+
+        /// <summary>
+        /// The web properties of an account, as rows of Id and SSISName
+        /// </summary>
+        public DataTable GetWebProperties(string accountId)
+        {
+            return ToTable(Service.Management.Webproperties.List(accountId).Execute().Items.Select(w => new[] { w.Id, w.Name }));
+        }
+
+        /// <summary>
+        /// The profiles of a web property, as rows of Id (without "ga:") and SSISName
+        /// </summary>
+        public DataTable GetProfiles(string accountId, string webPropertyId)
+        {
+            return ToTable(Service.Management.Profiles.List(accountId, webPropertyId).Execute().Items.Select(p => new[] { p.Id, p.Name }));
+        }
+
+        private static DataTable ToTable(System.Collections.Generic.IEnumerable<string[]> rows)
+        {
+            var table = new DataTable();
+            table.Columns.Add("Id", typeof(string));
+            table.Columns.Add("SSISName", typeof(string));
+            foreach (string[] row in rows)
+                table.Rows.Add(row);
+            return table;
         }
     }
 }
