@@ -3,6 +3,9 @@ using Microsoft.SqlServer.Dts.Pipeline;
 using Microsoft.SqlServer.Dts.Pipeline.Host;
 using Microsoft.SqlServer.Dts.Pipeline.Wrapper;
 
+// The editors are WinForms dialogs of one process and share one data file setting: one test at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GalvaDor.Tests
 {
     /// <summary>Does what the SSIS designer and runtime do with a component, as the example does.</summary>
