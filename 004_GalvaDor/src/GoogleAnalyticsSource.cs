@@ -116,13 +116,14 @@ namespace GalvaDor
 
         /// <summary>
         /// The file at Path, or the embedded catalogue when Path is empty, the "<Embedded
-        /// Resource>" marker or a file that does not exist.
+        /// Resource>" marker or a file that does not exist. The file is read whole, so no lookup
+        /// keeps it open.
         /// </summary>
         private Stream MetricStream
         {
             get
             {
-                return (string.IsNullOrEmpty(_path) || _path == "<Embedded Resource>" || !File.Exists(_path)) ? new MemoryStream(GalvaDor.Properties.Resources.Metrics) : (Stream)new FileStream(_path, FileMode.Open, FileAccess.Read);
+                return (string.IsNullOrEmpty(_path) || _path == "<Embedded Resource>" || !File.Exists(_path)) ? new MemoryStream(GalvaDor.Properties.Resources.Metrics) : new MemoryStream(File.ReadAllBytes(_path));
             }
         }
 
