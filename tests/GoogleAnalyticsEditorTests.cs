@@ -37,7 +37,7 @@ namespace GalvaDor.Tests
             DialogDriver driver = new DialogDriver();
 
             Assert.True(driver.Edit(new GoogleAnalyticsSourceUI(), metaData, dialog => DialogDriver.Click(dialog, "btnOK")));
-            Assert.Empty(driver.Messages);
+            Assert.Empty(driver.Shown);
             Assert.Equal(before, Settings(metaData).Where(s => !s.StartsWith("DimensionsPath=") && !s.StartsWith("MetricsPath=")));
         }
 
@@ -49,10 +49,10 @@ namespace GalvaDor.Tests
 
             Assert.False(driver.Edit(new GoogleAnalyticsSourceUI(), metaData, dialog =>
             {
-                DialogDriver.Field<TextBox>(dialog, "txtUsername").Text = "someone@example.com";
+                DialogDriver.Find<TextBox>(dialog, "txtUsername").Text = "someone@example.com";
                 DialogDriver.Click(dialog, "btnOK");
             }));
-            Assert.Contains("There are configuration errors", driver.Messages.Single());
+            Assert.Contains("There are configuration errors", driver.Shown.Single());
             Assert.Equal("analyst@example.com", metaData.CustomPropertyCollection["Username"].Value);
         }
 
@@ -63,14 +63,14 @@ namespace GalvaDor.Tests
             CheckedListBox dimensions = null;
             driver.Edit(new GoogleAnalyticsSourceUI(), Component(), dialog =>
             {
-                dimensions = DialogDriver.Field<CheckedListBox>(dialog, "clbDimension");
+                dimensions = DialogDriver.Find<CheckedListBox>(dialog, "clbDimension");
                 dimensions.SetItemChecked(8, true);
                 DialogDriver.Click(dialog, "btnCancel");
             });
 
             Assert.Equal("ga:pagePath", ((System.Data.DataRowView)dimensions.Items[8])["APIName"]);
             Assert.False(dimensions.GetItemChecked(8));
-            Assert.Contains("\"Page\" and selected metric \"Visits\" are not valid combinations.", driver.Messages.Single());
+            Assert.Contains("\"Page\" and selected metric \"Visits\" are not valid combinations.", driver.Shown.Single());
         }
 
         [Fact]
@@ -82,14 +82,14 @@ namespace GalvaDor.Tests
             Assert.True(driver.Edit(new GoogleAnalyticsSourceUI(), metaData, dialog =>
             {
                 DialogDriver.Click(dialog, "btnDimensionFilter");
-                ComboBox dimension = DialogDriver.Field<ComboBox>(dialog, "cbDimensionFilter");
+                ComboBox dimension = DialogDriver.Find<ComboBox>(dialog, "cbDimensionFilter");
                 dimension.SelectedIndex = dimension.FindStringExact("Source");
-                DialogDriver.Field<ComboBox>(dialog, "cbDimensionOperator").Text = "=~";
-                DialogDriver.Field<TextBox>(dialog, "txtDimensionFilter").Text = "^goo";
+                DialogDriver.Find<ComboBox>(dialog, "cbDimensionOperator").Text = "=~";
+                DialogDriver.Find<TextBox>(dialog, "txtDimensionFilter").Text = "^goo";
                 DialogDriver.Click(dialog, "btnDimensionFilter");
                 DialogDriver.Click(dialog, "btnOK");
             }));
-            Assert.Contains("You must define an expression.", driver.Messages.Single());
+            Assert.Contains("You must define an expression.", driver.Shown.Single());
             Assert.Equal("Country|ga:country|==|France;Source|ga:source|=~|^goo;", metaData.CustomPropertyCollection["DimensionsFilter"].Value);
             Assert.Equal("Visits|ga:visits|>|3;", metaData.CustomPropertyCollection["MetricsFilter"].Value);
         }
@@ -121,7 +121,7 @@ namespace GalvaDor.Tests
                 DialogDriver.Click(dialog, "btnCancel");
             });
 
-            System.Data.DataTable shown = (System.Data.DataTable)driver.Preview.DataSource;
+            System.Data.DataTable shown = driver.Preview;
             Assert.Equal(new[] { "ga:source", "ga:isMobile", "ga:visits", "ga:timeOnSite" }, shown.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new object[] { "google", "Yes", "3", "1.5" }, shown.Rows[0].ItemArray);
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +8,7 @@ using System.Windows.Forms;
 using Microsoft.SqlServer.Dts.Pipeline.Design;
 using Microsoft.SqlServer.Dts.Pipeline.Host;
 using Xunit;
+using static GalvaDor.Tests.DialogDriver;
 
 namespace GalvaDor.Tests
 {
@@ -20,9 +20,7 @@ namespace GalvaDor.Tests
         private static readonly string[] Stored = { "TimeOut=60", "RefreshToken=1/refresh", "Account=7", "WebProperty=UA-7-1", "ProfileId=1",
             "Dimensions=ga:source|ga:country", "Metrics=ga:visits|ga:timeOnSite", "DefaultSegments=gaid::-11", "StartDate=2026-01-01", "EndDate=2026-01-03" };
 
-        private readonly List<string> shown = new List<string>();
-        private string code;
-        private DataTable preview;
+        private readonly DialogDriver driver = new DialogDriver();
 
         /// <summary>Metadata holding the settings the editor reads: the stored ones, then the given ones ("Name=" for none).</summary>
         private static ComponentMetaData100 MetaData(params string[] settings)
@@ -41,93 +39,7 @@ namespace GalvaDor.Tests
 
         private bool Edit(ComponentMetaData100 metaData, params Action<Form>[] steps)
         {
-            IDtsComponentUI ui = new GoogleAnalyticsSourceUi();
-            ui.Initialize(metaData, null);
-            return Play(() => ui.Edit(null, null, null), steps);
-        }
-
-        /// <summary>
-        /// Runs open, playing the user meanwhile: each step runs on the editor while it is the top
-        /// window; any other window is closed, its text or address kept in shown (a sign-in window is
-        /// first given code; a preview's table is kept). A step's failure closes the editor and is rethrown.
-        /// </summary>
-        private bool Play(Func<bool> open, params Action<Form>[] steps)
-        {
-            int next = 0;
-            bool busy = false;
-            Exception failure = null;
-            HashSet<Form> closed = new HashSet<Form>();
-            EventHandler idle = (sender, e) =>
-            {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                // No step while the editor loads: a message box of its Load runs a loop of its own.
-                bool loading = new StackTrace().GetFrames().Any(frame => frame.GetMethod().Name == "OnLoad");
-                if (top is FrmGoogleAnalyticsSource && !loading && !busy)
-                {
-                    busy = true;
-                    try
-                    {
-                        if (next < steps.Length)
-                            steps[next++](top);
-                        else
-                            top.Close();
-                    }
-                    catch (Exception exception)
-                    {
-                        failure = exception;
-                        next = steps.Length;
-                        top.Close();
-                    }
-                    busy = false;
-                }
-                else if (top != null && !(top is FrmGoogleAnalyticsSource) && closed.Add(top))
-                    Close(top);
-            };
-            Application.Idle += idle;
-            try
-            {
-                bool result = open();
-                if (failure != null)
-                    throw new Exception("A step failed", failure);
-                return result;
-            }
-            finally
-            {
-                Application.Idle -= idle;
-            }
-        }
-
-        private void Close(Form window)
-        {
-            FrmBrowser browser = window as FrmBrowser;
-            if (browser != null)
-            {
-                shown.Add(browser.Url);
-                Find<TextBox>(browser, "txtCode").Text = code;
-                Click(browser, "btnOK");
-                return;
-            }
-            if (window is FrmPreview)
-                preview = ((FrmPreview)window).DtgaData;
-            // A message box's text (Mono keeps it in a field), an error window's text, or the title.
-            FieldInfo text = window.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            shown.Add(text != null ? (string)text.GetValue(window) : window is FrmCustomError ? ((FrmCustomError)window).PErrorText : window.Text);
-            window.Close();
-        }
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
-        private static void Click(Form form, string name)
-        {
-            Find<Button>(form, name).PerformClick();
-        }
-
-        private static void Show(Form form, string tabPage)
-        {
-            Find<TabControl>(form, "tcConfig").SelectedTab = Find<TabPage>(form, tabPage);
+            return driver.Edit(new GoogleAnalyticsSourceUi(), metaData, steps);
         }
 
         private static object Value(ComponentMetaData100 metaData, string name)
@@ -150,7 +62,7 @@ namespace GalvaDor.Tests
                 Assert.Equal(new[] { "All Visits", "Mobile Traffic" }, segments.Items.Cast<object>().Select(segments.GetItemText));
                 Assert.Equal("gaid::-11", segments.SelectedValue);
             });
-            Assert.Empty(shown);
+            Assert.Empty(driver.Shown);
         }
 
         [Fact]
@@ -161,27 +73,27 @@ namespace GalvaDor.Tests
                 Assert.Equal("", Find<TextBox>(f, "txtAccessToken").Text);
                 Assert.Empty(Find<ComboBox>(f, "cbAccount").Items);
             });
-            Assert.Empty(shown);
+            Assert.Empty(driver.Shown);
         }
 
         [Fact]
         public void SigningInTakesTheCodeGivenInTheBrowserWindowAndRefusesAWrongOne()
         {
             ComponentMetaData100 metaData = MetaData("RefreshToken=");
-            code = "4/wrong";
+            driver.Code = "4/wrong";
             Assert.True(Edit(metaData, f =>
             {
                 Click(f, "btnSignIn");
                 Assert.Equal("", Find<TextBox>(f, "txtAccessToken").Text);
                 Assert.Empty(Find<ComboBox>(f, "cbAccount").Items);
-                code = "4/code";
+                driver.Code = "4/code";
                 Click(f, "btnSignIn");
                 Assert.StartsWith("access-", Find<TextBox>(f, "txtAccessToken").Text);
                 Assert.Equal("7", Find<ComboBox>(f, "cbAccount").SelectedValue);
                 Click(f, "btnOK");
             }));
-            Assert.Equal(2, shown.Count);
-            Assert.All(shown, url => Assert.StartsWith("https://accounts.google.com/o/oauth2/auth?response_type=code", url));
+            Assert.Equal(2, driver.Shown.Count);
+            Assert.All(driver.Shown, url => Assert.StartsWith("https://accounts.google.com/o/oauth2/auth?response_type=code", url));
             Assert.Equal("1/refresh", Value(metaData, "RefreshToken"));
         }
 
@@ -214,7 +126,7 @@ namespace GalvaDor.Tests
                 Assert.Equal("<Embedded Resource>", Find<TextBox>(f, "txtMetricsPath").Text);
                 Click(f, "btnOK");
             }));
-            Assert.Equal(new[] { "The specified Metrics file does not exist." }, shown);
+            Assert.Equal(new[] { "The specified Metrics file does not exist." }, driver.Shown);
             Assert.Equal(file, Value(metaData, "DimensionsPath"));
             Assert.Null(Value(metaData, "MetricsPath"));
             Assert.Equal("ga:hour", Value(metaData, "Dimensions"));
@@ -231,7 +143,7 @@ namespace GalvaDor.Tests
                 dimensions.SetItemChecked(names.IndexOf("ga:source"), true);
                 Assert.Equal(new[] { "ga:source" }, dimensions.CheckedItems.Cast<DataRowView>().Select(r => r["APIName"]));
             });
-            Assert.Contains("are not valid combinations", shown.Single());
+            Assert.Contains("are not valid combinations", driver.Shown.Single());
         }
 
         [Fact]
@@ -262,9 +174,9 @@ namespace GalvaDor.Tests
         public void PreviewShowsTheReportWithTheColumnTypesOfItsHeaders()
         {
             Edit(MetaData("DefaultSegments=gaid::-1"), f => Click(f, "btnPreview"));
-            Assert.Equal(new[] { typeof(string), typeof(string), typeof(int), typeof(double) }, preview.Columns.Cast<DataColumn>().Select(c => c.DataType));
-            Assert.Equal(4, preview.Rows.Count);
-            Assert.Contains(preview.Rows.Cast<DataRow>(), r => r.ItemArray.SequenceEqual(new object[] { "google", "France", 7, 3.5 }));
+            Assert.Equal(new[] { typeof(string), typeof(string), typeof(int), typeof(double) }, driver.Preview.Columns.Cast<DataColumn>().Select(c => c.DataType));
+            Assert.Equal(4, driver.Preview.Rows.Count);
+            Assert.Contains(driver.Preview.Rows.Cast<DataRow>(), r => r.ItemArray.SequenceEqual(new object[] { "google", "France", 7, 3.5 }));
         }
 
         [Fact]
@@ -304,12 +216,12 @@ namespace GalvaDor.Tests
         public void TheClientRefusesAWrongCodeAndKeepsTheRefreshTokenOfTheRightOne()
         {
             AnalyticsTestData.Use();
-            code = "4/wrong";
-            Assert.False(Play(() => new GoogleAnalyticsClient(null).Login()));
-            code = "4/code";
-            Assert.True(Play(() => new GoogleAnalyticsClient(null).Login()));
+            driver.Code = "4/wrong";
+            Assert.False(driver.Play(() => new GoogleAnalyticsClient(null).Login()));
+            driver.Code = "4/code";
+            Assert.True(driver.Play(() => new GoogleAnalyticsClient(null).Login()));
             Assert.Equal("1/refresh", GoogleAnalyticsClient.RefreshToken);
-            Assert.Equal(2, shown.Count);
+            Assert.Equal(2, driver.Shown.Count);
         }
     }
 }
