@@ -18,7 +18,21 @@ namespace GalvaDor.Example
     /// </summary>
     internal static class Program
     {
+        /// <summary>An exception thrown from a call into the component is reported as its error, and the run ends.</summary>
         private static int Main(string[] args)
+        {
+            try
+            {
+                return Host(args);
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine("Error: " + exception.GetType().FullName + " 0x" + exception.HResult.ToString("X8") + " " + exception.Message);
+                return 1;
+            }
+        }
+
+        private static int Host(string[] args)
         {
             if (args.Length < 2 || (args[0] != "run" && args[0] != "edit"))
             {

@@ -112,6 +112,19 @@ namespace GalvaDor.Tests
         }
 
         [Fact]
+        public void TestShowsSuccessOnlyWhenTheSignInWorks()
+        {
+            DialogDriver wrong = new DialogDriver();
+            wrong.Edit(new GoogleAnalyticsSourceUI(), Component("Password=wrong"), dialog => DialogDriver.Click(dialog, "btnTest"));
+            DialogDriver right = new DialogDriver();
+            right.Edit(new GoogleAnalyticsSourceUI(), Component(), dialog => DialogDriver.Click(dialog, "btnTest"));
+
+            Assert.Equal("Connection could not be established!", wrong.Shown.Last());
+            Assert.DoesNotContain("Connection is successful!", wrong.Shown);
+            Assert.Equal(new[] { "Connection is successful!" }, right.Shown);
+        }
+
+        [Fact]
         public void PreviewShowsTheRowsOfTheQuery()
         {
             DialogDriver driver = new DialogDriver();

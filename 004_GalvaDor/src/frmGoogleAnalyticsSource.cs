@@ -400,7 +400,7 @@ namespace GalvaDor
 			try
 			{
 				Connect(this.txtUsername.Text.ToString(), this.txtPassword.Text.ToString());
-				MessageBox.Show("Connection is successful!");
+				MessageBox.Show(_Login ? "Connection is successful!" : "Connection could not be established!");
 			}
 			catch
 			{
