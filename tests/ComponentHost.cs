@@ -21,11 +21,11 @@ namespace GalvaDor.Tests
             return metaData;
         }
 
-        public static PipelineBuffer Execute(PipelineComponent component)
+        public static PipelineBuffer Execute(PipelineComponent component, bool reversed = false)
         {
             IDTSOutput100 output = component.ComponentMetaData.OutputCollection[0];
-            PipelineBuffer buffer = new PipelineBuffer(output);
-            component.BufferManager = new BufferManager100(component.ComponentMetaData);
+            PipelineBuffer buffer = new PipelineBuffer(output, reversed);
+            component.BufferManager = new BufferManager100(component.ComponentMetaData, buffer);
             component.PreExecute();
             component.PrimeOutput(1, new[] { output.ID }, new[] { buffer });
             component.PostExecute();

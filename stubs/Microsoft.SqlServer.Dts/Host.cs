@@ -213,10 +213,13 @@ namespace Microsoft.SqlServer.Dts.Pipeline.Host
     public class BufferManager100 : IDTSBufferManager100
     {
         private readonly IDTSComponentMetaData100 _metaData;
-        public BufferManager100(IDTSComponentMetaData100 metaData) { _metaData = metaData; }
+        private readonly PipelineBuffer _buffer;
+        public BufferManager100(IDTSComponentMetaData100 metaData, PipelineBuffer buffer = null) { _metaData = metaData; _buffer = buffer; }
 
         public int FindColumnByLineageID(int hBufferType, int lLineageID)
         {
+            if (_buffer != null && _buffer.IndexOf(lLineageID) >= 0)
+                return _buffer.IndexOf(lLineageID);
             foreach (IDTSOutput100 output in _metaData.OutputCollection)
             {
                 if (output.Buffer != hBufferType)

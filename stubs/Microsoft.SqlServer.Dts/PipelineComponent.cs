@@ -62,29 +62,40 @@ namespace Microsoft.SqlServer.Dts.Pipeline
     }
 
     /// <summary>
-    /// The rows a source writes for one output. Columns follow the output's column order; a value
+    /// The rows a source writes for one output. Columns follow the output's column order unless
+    /// the buffer is laid out in reverse; a value
     /// of the wrong type for its column, or a text longer than the column, is refused.
     /// </summary>
     public class PipelineBuffer
     {
         private readonly DataType[] _types;
         private readonly int[] _lengths;
+        private readonly int[] _lineageIDs;
         private object[] _row;
 
         public List<object[]> Rows { get; } = new List<object[]>();
         public bool EndOfRowset { get; private set; }
 
-        public PipelineBuffer(IDTSOutput100 output)
+        public PipelineBuffer(IDTSOutput100 output) : this(output, false) { }
+
+        /// <summary>A buffer whose columns may stand in the reverse of the output's order, as the engine may lay them out.</summary>
+        public PipelineBuffer(IDTSOutput100 output, bool reversed)
         {
             int count = output.OutputColumnCollection.Count;
             _types = new DataType[count];
             _lengths = new int[count];
+            _lineageIDs = new int[count];
             for (int i = 0; i < count; i++)
             {
-                _types[i] = output.OutputColumnCollection[i].DataType;
-                _lengths[i] = output.OutputColumnCollection[i].Length;
+                IDTSOutputColumn100 column = output.OutputColumnCollection[reversed ? count - 1 - i : i];
+                _types[i] = column.DataType;
+                _lengths[i] = column.Length;
+                _lineageIDs[i] = column.LineageID;
             }
         }
+
+        /// <summary>The position of the column with this lineage ID, -1 if the buffer has none.</summary>
+        public int IndexOf(int lineageID) { return Array.IndexOf(_lineageIDs, lineageID); }
 
         public void AddRow()
         {
