@@ -16,6 +16,10 @@ namespace GalvaDor.Tests
         private static readonly Shape Line = new Shape { Type = 3, Parts = new[] { new[] { 0.0, 0.0, 1.0, 1.0, 2.0, 0.0 } }, Attributes = new[] { "road", "2" } };
         private static readonly Shape TwoParts = new Shape { Type = 5, Parts = new[] { new[] { 0.0, 0.0, 0.0, 1.0, 1.0, 1.0, 1.0, 0.0, 0.0, 0.0 }, new[] { 5.0, 5.0, 5.0, 6.0, 6.0, 6.0, 6.0, 5.0, 5.0, 5.0 } }, Attributes = new[] { "parks", "3" } };
         private static readonly Shape Multi = new Shape { Type = 8, Parts = new[] { new[] { 3.0, 3.0, 4.0, 4.0 } }, Attributes = new[] { "trees", "4" } };
+        private static readonly Shape TwoLines = new Shape { Type = 3, Parts = new[] { new[] { 0.0, 0.0, 1.0, 1.0 }, new[] { 2.0, 2.0, 3.0, 3.0 } }, Attributes = new[] { "rails", "5" } };
+        private static readonly Shape Holed = new Shape { Type = 5, Parts = new[] { new[] { 0.0, 0.0, 0.0, 4.0, 4.0, 4.0, 4.0, 0.0, 0.0, 0.0 }, new[] { 1.0, 1.0, 2.0, 1.0, 2.0, 2.0, 1.0, 2.0, 1.0, 1.0 } }, Attributes = new[] { "lake", "6" } };
+        private static readonly Shape Null = new Shape { Type = 0, Parts = new[] { new double[0] }, Attributes = new[] { "none", "7" } };
+        private static readonly Shape OnePointLine = new Shape { Type = 3, Parts = new[] { new[] { 3.0, 3.0 } }, Attributes = new[] { "stub", "8" } };
         private static readonly string[] Fields = { "NAME", "ID" };
 
         public static readonly object[][] Components =
@@ -116,7 +120,7 @@ namespace GalvaDor.Tests
         public void ShapeFileSourceWritesOneRowPerRecordAndWarnsOnAFailedGeometry()
         {
             ComponentMetaData100 metaData;
-            PipelineComponent component = Component(typeof(global::ShapeFileSource.ShapeFileSource), out metaData, ShapeFileWriter.Write("rows", Fields, new[] { Line, Multi, TwoParts }));
+            PipelineComponent component = Component(typeof(global::ShapeFileSource.ShapeFileSource), out metaData, ShapeFileWriter.Write("rows", Fields, new[] { Line, OnePointLine, TwoParts }));
             component.ReinitializeMetaData();
             PipelineBuffer buffer = ComponentHost.Execute(component);
 
@@ -124,7 +128,7 @@ namespace GalvaDor.Tests
             Assert.True(buffer.EndOfRowset);
             Assert.Equal(new object[] { 1, 48, 3, 1, 3, 0.0, 2.0, 0.0, 1.0 }, buffer.Rows[0].Take(9));
             Assert.Equal("LINESTRING (0 0, 1 1, 2 0)", Wkt(buffer.Rows[0][9]));
-            Assert.Null(buffer.Rows[1][9]);
+            Assert.Equal("GEOMETRYCOLLECTION EMPTY", Wkt(buffer.Rows[1][9]));
             Assert.Equal("MULTIPOLYGON (((0 0, 0 1, 1 1, 1 0, 0 0)), ((5 5, 5 6, 6 6, 6 5, 5 5)))", Wkt(buffer.Rows[2][9]));
             Assert.Equal(new object[] { "parks", "3" }, buffer.Rows[2].Skip(10));
             Assert.Single(ComponentHost.Events(metaData, "Warning"));
@@ -135,7 +139,7 @@ namespace GalvaDor.Tests
         public void GalvaDorShapeFileSourceWritesGeographyWithItsSridAndCountsConversionErrors()
         {
             ComponentMetaData100 metaData;
-            PipelineComponent component = Component(typeof(GalvaDor.ShapeFileSource), out metaData, ShapeFileWriter.Write("geography", Fields, new[] { Line, Multi, TwoParts }), "SRID=4326", "SpatialDataType=GEOGRAPHY");
+            PipelineComponent component = Component(typeof(GalvaDor.ShapeFileSource), out metaData, ShapeFileWriter.Write("geography", Fields, new[] { Line, OnePointLine, TwoParts }), "SRID=4326", "SpatialDataType=GEOGRAPHY");
             component.ReinitializeMetaData();
             PipelineBuffer buffer = ComponentHost.Execute(component);
 
@@ -145,6 +149,24 @@ namespace GalvaDor.Tests
             Assert.Equal("MULTIPOLYGON (((0 0, 0 1, 1 1, 1 0, 0 0)), ((5 5, 5 6, 6 6, 6 5, 5 5)))", Wkt(buffer.Rows[2][9]));
             Assert.Contains("SRID: 4326", ComponentHost.Events(metaData, "Information"));
             Assert.Contains("1 Conversion error occurred during the import.", ComponentHost.Events(metaData, "Warning"));
+        }
+
+        [Theory, MemberData(nameof(Components))]
+        public void EveryShapeTypeAndANumericFieldAreWrittenWhereTheBufferHoldsTheirColumns(Type type)
+        {
+            ComponentMetaData100 metaData;
+            string path = ShapeFileWriter.Write("shapes", Fields, new[] { Point, Multi, TwoLines, Holed, Null });
+            PipelineComponent component = Component(type, out metaData, path, type == typeof(GalvaDor.ShapeFileSource) ? new[] { "SRID=0", "SpatialDataType=GEOMETRY" } : new string[0]);
+            metaData.CustomPropertyCollection["ShapeFileData"].Value = System.Text.RegularExpressions.Regex.Replace(ShapeFileSourceUI.ShapeFileData(path), @"(<Name>ID</Name>\s*<DataType>)DT_WSTR(</DataType>\s*<Length>)254", "${1}DT_I4${2}0");
+            component.ReinitializeMetaData();
+            PipelineBuffer buffer = ComponentHost.Execute(component, reversed: true);
+
+            Func<object[], string, object> value = (row, name) => row[buffer.IndexOf(metaData.OutputCollection[0].OutputColumnCollection[name].LineageID)];
+            Assert.Equal(new[] { "POINT (1 2)", "MULTIPOINT ((3 3), (4 4))", "MULTILINESTRING ((0 0, 1 1), (2 2, 3 3))", "MULTIPOLYGON (((0 0, 0 4, 4 4, 4 0, 0 0), (1 1, 2 1, 2 2, 1 2, 1 1)))", "GEOMETRYCOLLECTION EMPTY" }, buffer.Rows.Select(row => Wkt(value(row, "Points"))));
+            Assert.Equal(new object[] { 1, 2, 4, 10, 0 }, buffer.Rows.Select(row => value(row, "NumberOfPoints")));
+            Assert.Equal(new object[] { 1, 4, 5, 6, 7 }, buffer.Rows.Select(row => value(row, "ID")));
+            Assert.Empty(ComponentHost.Events(metaData, "Warning"));
+            Assert.Empty(ComponentHost.Events(metaData, "Error"));
         }
 
         [Theory]

@@ -154,6 +154,21 @@ namespace mirelin
         /// The .dbf row of the same position as this record.
         /// </summary>
         public DataRow Attributes { get; set; }
+
+        /// <summary>
+        /// True when the ring of the given part runs clockwise, as the outer ring of a polygon does
+        /// in a shapefile; a hole runs counterclockwise.
+        /// </summary>
+        public bool IsClockwise(int part)
+        {
+            int end = part + 1 < Parts.Count ? Parts[part + 1] : Points.Count;
+            double sum = 0;
+            for (int i = Parts[part]; i < end - 1; i++)
+            {
+                sum += (Points[i + 1].X - Points[i].X) * (Points[i + 1].Y + Points[i].Y);
+            }
+            return sum > 0;
+        }
     }
 
     /// <summary>

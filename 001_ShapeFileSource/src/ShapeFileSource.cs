@@ -332,9 +332,8 @@ namespace ShapeFileSource
         }
 
         /// <summary>
-        /// Writes one buffer row per shapefile record. Column j of the buffer is assumed to be at
-        /// the same position as the column in _Columns, so the output columns must keep the order
-        /// that GenerateColumns produced.
+        /// Writes one buffer row per shapefile record. Each column of _Columns is written at the
+        /// buffer index that PreExecute found for the output column of the same name.
         /// </summary>
         public override void PrimeOutput(int outputs, int[] outputIDs, PipelineBuffer[] buffers)
         {
@@ -359,6 +358,7 @@ namespace ShapeFileSource
                 // themselves are read from the path on the next call.
                 info.Stream = new FileStream(info.FileName, FileMode.Open, FileAccess.Read);
                 info.ShapeFile.ReadShapeFileHeader(info.Stream);
+                info.Stream.Close();
                 ComponentMetaData.FireInformation(0, "ShapeFileSource", "FileCode: " + info.ShapeFile.FileHeader.FileCode, string.Empty, 0, ref fireAgain);
                 ComponentMetaData.FireInformation(0, "ShapeFileSource", "FileLength: " + info.ShapeFile.FileHeader.FileLength, string.Empty, 0, ref fireAgain);
                 ComponentMetaData.FireInformation(0, "ShapeFileSource", "ShapeType: " + info.ShapeFile.FileHeader.ShapeType, string.Empty, 0, ref fireAgain);
@@ -379,10 +379,9 @@ namespace ShapeFileSource
                         buffer.AddRow();
 
 
-                        int j = 0;
-
                         foreach (Column column in _Columns)
                         {
+                            int j = m_columnInfo.Cast<ColumnInfo>().First(c => c.ColumnName == column.Name).BufferColumnIndex;
                             switch (column.Name)
                             {
 
@@ -449,15 +448,14 @@ namespace ShapeFileSource
                                     }
 
 
-                                // Every other column name is taken as an attribute field and
-                                // written as text, whatever data type was configured for it.
+                                // Every other column name is taken as an attribute field and its
+                                // text is converted to the data type configured for it.
                                 default:
                                     {
-                                        buffers[0].SetString(j, record.Attributes[column.Name].ToString());
+                                        buffers[0][j] = record.Attributes[column.Name];
                                         break;
                                     }
                             }
-                            j++;
                         }
 
 
@@ -481,14 +479,15 @@ namespace ShapeFileSource
 
         /// <summary>
         /// Builds the WKT text for a record by walking record.Points in order and cutting them into
-        /// parts using the lengths from PartsLength. Shape types 0, 1 and 8 always get an empty
-        /// string. Type 3 gets a LINESTRING prefix and type 5 gets a POLYGON or MULTIPOLYGON
-        /// prefix. Any other type returns the bare coordinate text.
+        /// parts using the lengths from PartsLength; a record with no parts is one part of all its
+        /// points. Shape type 0 always gets an empty string. Type 1 gets a POINT prefix, type 3 a
+        /// LINESTRING or MULTILINESTRING prefix, type 5 a POLYGON or MULTIPOLYGON prefix and type 8
+        /// a MULTIPOINT prefix. Any other type returns the bare coordinate text.
         /// </summary>
         public string PointsToGeoString(ShapeFileRecord record)
         {
             int max = 0;
-            int[] split = this.PartsLength(record);
+            int[] split = record.Parts.Count == 0 ? new[] { record.NumberOfPoints, 0 } : this.PartsLength(record);
             // Has one entry per part, because the trailing 0 from PartsLength is skipped.
             string[] listCoord = new string[split.Length - 1];
             string sCoords = null;
@@ -523,16 +522,17 @@ namespace ShapeFileSource
             }
             else
             {
-                // With parts A, B and C this gives "(A,B),(C)", and with A and B it gives
-                // "(A),(B)". The Substring call removes the last comma added by the loop.
+                // Each clockwise ring starts a polygon and the counterclockwise rings after it are
+                // its holes: with outer rings A and C and hole B this gives "(A,B),(C)", and with
+                // outer rings A and B it gives "(A),(B)".
                 sCoords += "(";
-                for (int i = 0; i < listCoord.Length - 1; i++)
+                for (int i = 0; i < listCoord.Length; i++)
                 {
-                    sCoords += listCoord[i] + ",";
-
+                    if (i > 0)
+                        sCoords += record.IsClockwise(i) ? "),(" : ",";
+                    sCoords += listCoord[i];
                 }
-                sCoords = sCoords.Substring(0, sCoords.Length - 1);
-                sCoords += "),(" + listCoord[listCoord.Length - 1] + ")";
+                sCoords += ")";
             }
 
 
@@ -546,12 +546,12 @@ namespace ShapeFileSource
                     }
                 case 1:
                     {
-                        sCoords = "";
+                        sCoords = "POINT " + sCoords;
                         break;
                     }
                 case 3:
                     {
-                        sCoords = sCoords = "LINESTRING " + sCoords;
+                        sCoords = listCoord.Length == 1 ? "LINESTRING " + sCoords : "MULTILINESTRING (" + string.Join(",", listCoord) + ")";
                         break;
                     }
                 case 5:
@@ -568,7 +568,7 @@ namespace ShapeFileSource
                     }
                 case 8:
                     {
-                        sCoords = "";
+                        sCoords = "MULTIPOINT " + sCoords;
                         break;
                     }
             }
@@ -599,8 +599,8 @@ namespace ShapeFileSource
         }
 
         /// <summary>
-        /// Turns a record into a SqlGeometry that uses _SRID. Types 0 and 1 give an empty geometry.
-        /// For types 3 and 5, a parse or MakeValid failure fires a warning and also gives an empty
+        /// Turns a record into a SqlGeometry that uses _SRID. Type 0 gives an empty geometry.
+        /// For types 1, 3 and 5, a parse or MakeValid failure fires a warning and also gives an empty
         /// geometry. Type 8 is parsed as a multipoint with no catch, so a failure there goes up to
         /// the caller. Any other type returns null.
         /// </summary>
@@ -619,10 +619,6 @@ namespace ShapeFileSource
                         break;
                     }
                 case 1:
-                    {
-                        geo = new SqlGeometry();
-                        break;
-                    }
                 case 3:
                     {
                         try

@@ -290,8 +290,8 @@ namespace GalvaDor
         }
 
         /// <summary>
-        /// Emits one buffer row per shape record. Column index i follows the order of _Columns,
-        /// which must match the order ReinitializeMetaData used when it created the output columns.
+        /// Emits one buffer row per shape record. Each column of _Columns is written at the buffer
+        /// index that PreExecute found for the output column of the same name.
         /// </summary>
         public override void PrimeOutput(int outputs, int[] outputIDs, PipelineBuffer[] buffers)
         {
@@ -311,6 +311,7 @@ namespace GalvaDor
                 // name through ShapeFile.Read.
                 info.Stream = new System.IO.FileStream(info.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 info.ShapeFile.ReadShapeFileHeader(info.Stream);
+                info.Stream.Close();
 
                 // Logs the header values before the records are loaded, so they appear in the log
                 // even if reading the records fails.
@@ -322,10 +323,9 @@ namespace GalvaDor
                 {
                     buf.AddRow();
                     _rows++;
-                    int i = 0;
-
                     foreach (Column column in _Columns)
                     {
+                        int i = m_columnInfo.Cast<ColumnInfo>().First(c => c.ColumnName == column.Name).BufferColumnIndex;
                         switch (column.Name)
                         {
                             case "ContentLength":
@@ -374,13 +374,11 @@ namespace GalvaDor
                                 break;
 
                             // Every other column name is looked up as a dBase attribute, and its
-                            // value is written as a string whatever data type the column was
-                            // declared with.
+                            // text is converted to the data type the column was declared with.
                             default:
-                                buffers[0].SetString(i, item.Attributes[column.Name].ToString());
+                                buffers[0][i] = item.Attributes[column.Name];
                                 break;
                         }
-                        i++;
                     }
                     // Progress is reported every 1000 rows, for example at 1000, 2000 and so on.
                     if (_rows % 1000 == 0)
@@ -395,7 +393,7 @@ namespace GalvaDor
                 // reported as an error or as a warning with the full exception text. Rows added
                 // before the failure stay in the buffer.
                 if (!Convert.ToBoolean(ComponentMetaData.CustomPropertyCollection["IgnoreConversionError"].Value))
-                    ComponentMetaData.FireError(0, "ShapeFileSource", "An error occured during processing the shape file.", "", 0, out bCancel);
+                    ComponentMetaData.FireError(0, "ShapeFileSource", "An error occured during processing the shape file. " + ex.Message, "", 0, out bCancel);
                 else
                     ComponentMetaData.FireWarning(0, "ShapeFileSource", "ERROR: " + ex.ToString(), "", 0);
             }
@@ -422,13 +420,14 @@ namespace GalvaDor
         }
 
         /// <summary>
-        /// Builds Well-Known Text for a record from its parts and points. The text is passed to
-        /// STGeomFromText by both geom and geog, so any change here affects both spatial types.
+        /// Builds Well-Known Text for a record from its parts and points; a record with no parts is
+        /// one part of all its points. The text is passed to STGeomFromText by both geom and geog,
+        /// so any change here affects both spatial types.
         /// </summary>
         public string PointsToGeoString(ShapeFileRecord record)
         {
             int l = 0;
-            var p0 = PartsLength(record);
+            var p0 = record.Parts.Count == 0 ? new[] { record.NumberOfPoints, 0 } : PartsLength(record);
 
             // One builder per part, because p0 holds an extra trailing slot beyond the real parts.
             System.Text.StringBuilder[] geosb = new System.Text.StringBuilder[p0.Length - 1];
@@ -436,8 +435,8 @@ namespace GalvaDor
 
             int pts_length = record.NumberOfPoints;
 
-            // Single-point records and records with no parts skip this branch and use only the
-            // first point.
+            // Single-point records skip this branch and use only the first point; a null record
+            // with no points gets no coordinates.
             if (p0.Length >= 1 && pts_length > 1)
             {
                 for (int i = 0; i < p0.Length - 1; i++)
@@ -465,22 +464,21 @@ namespace GalvaDor
                 }
                 else
                 {
-                    // Wraps every part except the last in one set of parentheses and the last part
-                    // in another. With two parts a and b the result is "((a)), ((b))", which the
-                    // MULTIPOLYGON prefix below turns into "MULTIPOLYGON (((a)), ((b)))".
+                    // Each clockwise ring starts a polygon and the counterclockwise rings after it
+                    // are its holes. With outer rings a and c and hole b the result is
+                    // "((a), (b)), ((c))", which the MULTIPOLYGON prefix below turns into
+                    // "MULTIPOLYGON (((a), (b)), ((c)))".
                     geosbT.Append("(");
-                    for (int i = 0; i < geosb.Length - 1; i++)
+                    for (int i = 0; i < geosb.Length; i++)
                     {
+                        if (i > 0)
+                            geosbT.Append(record.IsClockwise(i) ? "), (" : ", ");
                         geosbT.Append(geosb[i]);
-                        geosbT.Append(", ");
                     }
-                    geosbT.Remove(geosbT.Length - 2, 2);
-                    geosbT.Append("), (");
-                    geosbT.Append(geosb[geosb.Length - 1]);
                     geosbT.Append(")");
                 }
             }
-            else
+            else if (pts_length == 1)
             {
                 Point p = record.Points[0];
                 geosbT.Append("(");
@@ -492,13 +490,14 @@ namespace GalvaDor
                 geosbT.Append(")");
             }
 
-            // Shape type 1 becomes POINT, 3 becomes LINESTRING and 5 becomes POLYGON or
-            // MULTIPOLYGON. Types 0 and 8, and any other value, get no keyword, so parsing that
-            // text is left to STGeomFromText and its error handling.
+            // Shape type 0 becomes an empty collection, 1 becomes POINT, 3 becomes LINESTRING or
+            // MULTILINESTRING, 5 becomes POLYGON or MULTIPOLYGON and 8 becomes MULTIPOINT. Any
+            // other value gets no keyword, so parsing that text is left to STGeomFromText and its
+            // error handling.
             switch (record.ShapeType)
             {
                 case 0:
-                    geosbT.Append("");
+                    geosbT.Append("GEOMETRYCOLLECTION EMPTY");
                     break;
 
                 case 1:
@@ -506,7 +505,10 @@ namespace GalvaDor
                     break;
 
                 case 3:
-                    geosbT.Insert(0, "LINESTRING ");
+                    if (geosb.Length == 1)
+                        geosbT.Insert(0, "LINESTRING ");
+                    else
+                        geosbT.Clear().Append("MULTILINESTRING (" + string.Join(", ", (object[])geosb) + ")");
                     break;
 
                 case 5:
@@ -525,7 +527,7 @@ namespace GalvaDor
                     break;
 
                 case 8:
-                    geosbT.Append("");
+                    geosbT.Insert(0, "MULTIPOINT ");
                     break;
             }
 
