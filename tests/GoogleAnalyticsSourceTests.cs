@@ -51,6 +51,10 @@ namespace GalvaDor.Tests
             }, buffer.Rows);
             Assert.Contains("ga:country==France", ComponentHost.Events(metaData, "Information"));
             Assert.Contains("Component wrote 4 rows.", ComponentHost.Events(metaData, "Information"));
+
+            component = Component(out metaData, "EndDate=2026-01-03", "DimensionsFilter=Country|ga:country|==|France;");
+            Assert.Equal(new object[] { 5.0, 7, false, "ask" }, ComponentHost.Execute(component, reversed: true).Rows[0]);
+            Assert.Empty(ComponentHost.Events(metaData, "Error"));
         }
 
         [Fact]
@@ -85,7 +89,7 @@ namespace GalvaDor.Tests
         }
 
         [Fact]
-        public void AWrongPasswordEndsInAnErrorEvent()
+        public void AWrongPasswordOrAnUnsetDateEndsInAnErrorEvent()
         {
             ComponentMetaData100 metaData;
             GoogleAnalyticsSource component = Component(out metaData, "Password=wrong");
@@ -94,6 +98,11 @@ namespace GalvaDor.Tests
             Assert.Empty(buffer.Rows);
             Assert.True(buffer.EndOfRowset);
             Assert.Contains("AuthenticationException", ComponentHost.Events(metaData, "Error").Single());
+
+            component = Component(out metaData);
+            metaData.CustomPropertyCollection["EndDate"].Value = null;
+            Assert.Empty(ComponentHost.Execute(component).Rows);
+            Assert.Contains("NullReferenceException", ComponentHost.Events(metaData, "Error").Single());
         }
 
         [Fact]
@@ -104,7 +113,7 @@ namespace GalvaDor.Tests
             Assert.Null(GoogleAnalytics.parseProperty(""));
             Assert.Equal("a;b", GoogleAnalytics.FilterCombine("a", "b"));
             Assert.Equal("b", GoogleAnalytics.FilterCombine("", "b"));
-            Assert.Equal("a;", GoogleAnalytics.FilterCombine("a", null));
+            Assert.Equal("a", GoogleAnalytics.FilterCombine("a", null));
         }
 
         [Fact]
@@ -122,6 +131,11 @@ namespace GalvaDor.Tests
             Assert.Equal(new[] { "ga:country", "ga:visits", "ga:timeOnSite" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new object[] { "France", "20", "12.5" }, table.Rows[0].ItemArray);
             Assert.Equal(new object[] { "Spain", "5", "3" }, table.Rows[1].ItemArray);
+
+            query.Dimensions = null;
+            table = GoogleAnalytics.AsDataTable(service.Query(query), query);
+            Assert.Equal(new[] { "ga:visits", "ga:timeOnSite" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new object[] { "25", "15.5" }, table.Rows.Cast<DataRow>().Single().ItemArray);
         }
 
         [Fact]

@@ -374,7 +374,7 @@ namespace GalvaDor
                     query.Dimensions = ComponentMetaData.CustomPropertyCollection["Dimensions"].Value.ToString().Replace('|', ',');
                     // Unlike the filters, Metrics, Dimensions, DefaultSegments and the dates are
                     // not checked for null, so a null value throws here and ends up in the outer
-                    // warning handler.
+                    // error handler.
                     query.Segment = ComponentMetaData.CustomPropertyCollection["DefaultSegments"].Value.ToString();
 
                     query.GAStartDate = ComponentMetaData.CustomPropertyCollection["StartDate"].Value.ToString();
@@ -406,7 +406,6 @@ namespace GalvaDor
                             {
                                 buffer.AddRow();
                                 ++_rows;
-                                int i = 0;
                                 object value = null;
                                 foreach (Column c in _Columns)
                                 {
@@ -456,11 +455,10 @@ namespace GalvaDor
                                             value = row[c.Name];
                                             break;
                                     }
-                                    // Values are written by position in _Columns, so the buffer
-                                    // column order has to match the order GenerateColumns
-                                    // produced: dimensions first, then metrics.
-                                    buffer[i] = value;
-                                    ++i;
+                                    // Each value goes to the buffer column PreExecute found for
+                                    // the output column of the same name.
+                                    foreach (ColumnInfo ci in m_columnInfo)
+                                        if (ci.ColumnName == c.Name) buffer[ci.BufferColumnIndex] = value;
                                 }
 
                                 // A progress message is raised after every 1000th row of the whole
@@ -493,7 +491,7 @@ namespace GalvaDor
                 }
                 catch (Exception ex)
                 {
-                    ComponentMetaData.FireWarning(0, "SSIS GoogleAnalyticsSource", ex.ToString(), "", 0);
+                    ComponentMetaData.FireError(0, "SSIS GoogleAnalyticsSource", ex.ToString(), "", 0, out bCancel);
                 }
             }
             finally
@@ -569,14 +567,14 @@ namespace GalvaDor
                         GoogleMetrics GM = new GoogleMetrics(Convert.ToString(ComponentMetaData.CustomPropertyCollection["MetricsPath"].Value));
                         
                         //Define required variables
-                        int CodePage = 0, Length = 0, Precision = 0, Scale = 0;
+                        int CodePage = 0, Length = 4000, Precision = 0, Scale = 0;
                         DataType DataType = GetDataType("DT_WSTR");
 
                         try
                         {
                             // Names are looked up first as dimensions and then as metrics. A name
-                            // found in neither list keeps the default: DT_WSTR with length,
-                            // precision and scale all 0.
+                            // found in neither list keeps the default: DT_WSTR with length 4000,
+                            // precision and scale 0.
                             if (GD.Exist(ColumnList[i]))
                             {
                                 Length = LConvert(GD.GetLength(ColumnList[i].ToString()));
@@ -595,7 +593,7 @@ namespace GalvaDor
                         catch (Exception er)
                         {
                             CodePage = 0;
-                            Length = 0;
+                            Length = 4000;
                             Precision = 0;
                             Scale = 0;
                             DataType = GetDataType("DT_WSTR");

@@ -17,7 +17,7 @@ namespace GalvaDor
         {
             // Column names come straight from the comma lists, so a repeated name makes
             // Columns.Add throw DuplicateNameException.
-            string[] dims = Query.Dimensions.Split(',');
+            string[] dims = String.IsNullOrEmpty(Query.Dimensions) ? new string[0] : Query.Dimensions.Split(',');
             string[] mets = Query.Metrics.Split(',');
             DataTable dt = new DataTable("GoogleAnalytics");
 
@@ -59,14 +59,14 @@ namespace GalvaDor
 
         /// <summary>
         /// Returns DimensionsFilter + ";" + MetricsFilter. An empty dimension filter yields only
-        /// the metric filter, and an empty metric filter leaves a trailing ";". Both empty returns
-        /// the dimension filter as given, so null stays null.
+        /// the metric filter, and an empty metric filter only the dimension filter. Both empty
+        /// returns the dimension filter as given, so null stays null.
         /// </summary>
         public static string FilterCombine(string DimensionsFilter, string MetricsFilter)
         {
             string NewFilter = null;
             NewFilter = DimensionsFilter;
-            if (!String.IsNullOrEmpty(NewFilter))
+            if (!String.IsNullOrEmpty(NewFilter) && !String.IsNullOrEmpty(MetricsFilter))
                 NewFilter = NewFilter + ";";
             if (!String.IsNullOrEmpty(MetricsFilter))
                 NewFilter = NewFilter + MetricsFilter;
