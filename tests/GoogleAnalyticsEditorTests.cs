@@ -118,10 +118,18 @@ namespace GalvaDor.Tests
             wrong.Edit(new GoogleAnalyticsSourceUI(), Component("Password=wrong"), dialog => DialogDriver.Click(dialog, "btnTest"));
             DialogDriver right = new DialogDriver();
             right.Edit(new GoogleAnalyticsSourceUI(), Component(), dialog => DialogDriver.Click(dialog, "btnTest"));
+            DialogDriver changed = new DialogDriver();
+            changed.Edit(new GoogleAnalyticsSourceUI(), Component(), dialog =>
+            {
+                DialogDriver.Find<TextBox>(dialog, "txtPassword").Text = "wrong";
+                DialogDriver.Click(dialog, "btnTest");
+            });
 
             Assert.Equal("Connection could not be established!", wrong.Shown.Last());
             Assert.DoesNotContain("Connection is successful!", wrong.Shown);
             Assert.Equal(new[] { "Connection is successful!" }, right.Shown);
+            Assert.Equal("Connection could not be established!", changed.Shown.Last());
+            Assert.DoesNotContain("Connection is successful!", changed.Shown);
         }
 
         [Fact]
@@ -137,6 +145,14 @@ namespace GalvaDor.Tests
             System.Data.DataTable shown = driver.Preview;
             Assert.Equal(new[] { "ga:source", "ga:isMobile", "ga:visits", "ga:timeOnSite" }, shown.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(new object[] { "google", "Yes", "3", "1.5" }, shown.Rows[0].ItemArray);
+
+            driver = new DialogDriver();
+            driver.Edit(new GoogleAnalyticsSourceUI(), Component("Password=wrong"), dialog =>
+            {
+                DialogDriver.Click(dialog, "btnPreview");
+                DialogDriver.Click(dialog, "btnCancel");
+            });
+            Assert.Contains("AuthenticationException", driver.Shown.Last());
         }
     }
 }

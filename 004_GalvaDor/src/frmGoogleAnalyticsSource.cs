@@ -357,7 +357,7 @@ namespace GalvaDor
 				// "a,b".
 				query.Metrics = Metrics.Replace("|", ",");
 				query.Dimensions = Dimensions.Replace("|", ",");
-                query.Segment = DefaultSegments.Replace("|",",");
+                if (DefaultSegments != null) query.Segment = DefaultSegments.Replace("|",",");
 				query.GAStartDate = this.dtpStartDate.Value.ToString("yyyy-MM-dd");
 				query.GAEndDate = this.dtpEndDate.Value.ToString("yyyy-MM-dd");
                 // Caps the preview at MaxPreviewRows, which is 200.
@@ -679,7 +679,7 @@ namespace GalvaDor
 		{
 			// Any missing required value blocks saving. Choosing OK in the message keeps the
 			// dialog open for corrections; Cancel closes it without saving.
-			if (this.Metrics == null || this.Dimensions == null || this.Username == null || this.Password == null || this.ProfileID == null)
+			if (this.Metrics == null || this.Dimensions == null || String.IsNullOrEmpty(this.Username) || String.IsNullOrEmpty(this.Password) || this.ProfileID == null)
 			{
 				if (MessageBox.Show("There are configuration errors. Do you want to fix it now?", AppName, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.Cancel)
 					DialogResult = DialogResult.Cancel;
@@ -714,10 +714,10 @@ namespace GalvaDor
 
 		private void Connect(string Username, string Password, Boolean RaiseError)
 		{
-			// This runs at most once per form after a success. Later calls, even with changed
-			// credentials, reuse the existing Service. A failure leaves _Login false, so the next
-			// call retries.
-			if (!_Login)
+			// After a success, later calls with the same credentials reuse the existing Service;
+			// changed credentials sign in again. A failure leaves _Login false, so the next call
+			// retries.
+			if (!_Login || Username != Service.Credentials.Username || Password != Service.Credentials.Password)
 			{
 				Google.GData.Analytics.AccountQuery query = new Google.GData.Analytics.AccountQuery();
 
