@@ -39,7 +39,7 @@ namespace GalvaDor
         {
             get
             {
-                _filestream = new FileStream(Path, FileMode.Open);
+                _filestream = new FileStream(Path, FileMode.Open, FileAccess.Read);
                 return _filestream;
             }
         }
@@ -84,27 +84,32 @@ namespace GalvaDor
         public void LoadXml()
         {
             _stream = DimensionStream;
-
-            var dims =
-            from d in XElement.Load(XmlReader.Create(_stream)).Elements("Dimensions")
-            select d;
-
-            foreach (var t in dims)
+            try
             {
-                var id = t.Element("ID");
-                if (id != null)
+                var dims =
+                from d in XElement.Load(XmlReader.Create(_stream)).Elements("Dimensions")
+                select d;
+
+                foreach (var t in dims)
                 {
-                    var name = t.Element("Name");
-                    if (name != null)
+                    var id = t.Element("ID");
+                    if (id != null)
                     {
-                        var apiName = t.Element("APIName");
-                        if (apiName != null)
-                            _dimensions.Rows.Add(Row(id.Value, name.Value, apiName.Value));
+                        var name = t.Element("Name");
+                        if (name != null)
+                        {
+                            var apiName = t.Element("APIName");
+                            if (apiName != null)
+                                _dimensions.Rows.Add(Row(id.Value, name.Value, apiName.Value));
+                        }
                     }
                 }
             }
-            // The stream is disposed only after a load that succeeds; an XML error leaves it open.
-            _stream.Dispose();
+            finally
+            {
+                // The stream is disposed whether the load succeeds or an XML error is thrown.
+                _stream.Dispose();
+            }
         }
 
         public bool Exist(string apiName)
