@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.SqlServer.Dts.Pipeline.Design;
 using Microsoft.SqlServer.Dts.Pipeline.Host;
@@ -133,6 +135,25 @@ namespace GalvaDor.Tests
         }
 
         [Fact]
+        public void APathTypedIntoItsBoxIsKeptAndTheListBuiltFromIt()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<Catalogue><Dimensions><ID>1</ID><Name>Hour</Name><APIName>ga:hour</APIName></Dimensions></Catalogue>");
+            ComponentMetaData100 metaData = MetaData();
+            Assert.True(Edit(metaData, f =>
+            {
+                TextBox box = Find<TextBox>(f, "txtDimensionsPath");
+                box.Text = file;
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+                CheckedListBox dimensions = Find<CheckedListBox>(f, "clbDimension");
+                Assert.Equal(new[] { "ga:hour" }, dimensions.Items.Cast<DataRowView>().Select(r => r["APIName"]));
+                dimensions.SetItemChecked(0, true);
+                Click(f, "btnOK");
+            }));
+            Assert.Equal(file, Value(metaData, "DimensionsPath"));
+        }
+
+        [Fact]
         public void AnInvalidDimensionAndMetricPairIsRefused()
         {
             Edit(MetaData("Dimensions=", "Metrics=ga:visits"), f =>
@@ -173,10 +194,37 @@ namespace GalvaDor.Tests
         [Fact]
         public void PreviewShowsTheReportWithTheColumnTypesOfItsHeaders()
         {
-            Edit(MetaData("DefaultSegments=gaid::-1"), f => Click(f, "btnPreview"));
+            // Under a culture writing decimals with a comma, as the API's "3.5" is not.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Edit(MetaData("DefaultSegments=gaid::-1"), f => Click(f, "btnPreview"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             Assert.Equal(new[] { typeof(string), typeof(string), typeof(int), typeof(double) }, driver.Preview.Columns.Cast<DataColumn>().Select(c => c.DataType));
             Assert.Equal(4, driver.Preview.Rows.Count);
             Assert.Contains(driver.Preview.Rows.Cast<DataRow>(), r => r.ItemArray.SequenceEqual(new object[] { "google", "France", 7, 3.5 }));
+        }
+
+        [Fact]
+        public void PreviewAppliesADimensionFilterAloneAndShowsAReportWithoutRowsAsEmpty()
+        {
+            Edit(MetaData("DefaultSegments=gaid::-1", "DimensionsFilter=Country|ga:country|==|Spain;"), f => Click(f, "btnPreview"));
+            Assert.Equal(new[] { "Spain" }, driver.Preview.Rows.Cast<DataRow>().Select(r => r["ga:country"]));
+            Edit(MetaData("DefaultSegments=gaid::-1", "StartDate=2026-03-01", "EndDate=2026-03-02"), f => Click(f, "btnPreview"));
+            Assert.Empty(driver.Preview.Rows);
+            Assert.Equal(new[] { "Preview", "Preview" }, driver.Shown);
+        }
+
+        [Fact]
+        public void PreviewSignedOutShowsTheFailureAndKeepsTheEditorOpen()
+        {
+            Edit(MetaData("RefreshToken="), f => Click(f, "btnPreview"));
+            Assert.Single(driver.Shown);
         }
 
         [Fact]

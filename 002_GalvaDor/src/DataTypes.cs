@@ -46,7 +46,8 @@ namespace GalvaDor
         /// </summary>
         public static DataTable GaDataToDataTable(GaData googleData)
         {
-          var result = new DataTable("Data");
+          // The API writes numbers with a decimal point whatever the local culture.
+          var result = new DataTable("Data") { Locale = System.Globalization.CultureInfo.InvariantCulture };
 
           if (googleData != null)
           {
@@ -55,7 +56,8 @@ namespace GalvaDor
               result.Columns.Add(new DataColumn(column.Name, System.Type.GetType(GetSystemType(column.DataType))));
             }
 
-            foreach (System.Collections.Generic.IList<string> row in googleData.Rows)
+            // A report with no data carries no rows at all, which gives an empty table.
+            foreach (System.Collections.Generic.IList<string> row in googleData.Rows ?? new System.Collections.Generic.List<System.Collections.Generic.IList<string>>())
             {
               DataRow dr = result.NewRow();
               for (int i = 0; i < row.Count; i++)

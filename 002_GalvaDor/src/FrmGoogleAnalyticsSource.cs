@@ -347,31 +347,33 @@ namespace GalvaDor
         {
             if ((Metrics != null) && (Dimensions != null))
             {
-                _service = _auth.Service;
-
-                DataRowView row = (DataRowView)cbProfile.Items[cbProfile.SelectedIndex];
-
-                // The API takes comma-separated lists, so the stored "|" separators are replaced.
-                // The profile id gets the "ga:" prefix, and dates are sent as yyyy-MM-dd.
-                var req = _service.Data.Ga.Get(string.Format("ga:{0}", row["Id"]), dtpStartDate.Value.ToString("yyyy-MM-dd"), dtpEndDate.Value.ToString("yyyy-MM-dd"), Metrics.Replace("|", ","));
-                req.Dimensions = Dimensions.Replace("|", ",");
-
-                if (!string.IsNullOrEmpty(DefaultSegments))
-                    req.Segment = DefaultSegments.Replace("|", ",");
-
-                // The filter is set only when both the dimension and the metric filters are
-                // non-empty. Either one alone is left out of the preview request.
-                if ((!string.IsNullOrEmpty(GetDimensionsFilter(false))) && (!string.IsNullOrEmpty(GetMetricsFilter(false))))
-                {
-                    req.Filters = GoogleAnalytics.FilterCombine(GetDimensionsFilter(false), GetMetricsFilter(false));
-                }
-
-                // The preview size comes from numPreview, which the designer bounds to 1..1000.
-                req.MaxResults = MaxPreviewRows;
-                req.CreateRequest();
-
                 try
                 {
+                    // Signed out, or with no profile to select, building the request throws and is
+                    // shown like a failed query.
+                    _service = _auth.Service;
+
+                    DataRowView row = (DataRowView)cbProfile.Items[cbProfile.SelectedIndex];
+
+                    // The API takes comma-separated lists, so the stored "|" separators are replaced.
+                    // The profile id gets the "ga:" prefix, and dates are sent as yyyy-MM-dd.
+                    var req = _service.Data.Ga.Get(string.Format("ga:{0}", row["Id"]), dtpStartDate.Value.ToString("yyyy-MM-dd"), dtpEndDate.Value.ToString("yyyy-MM-dd"), Metrics.Replace("|", ","));
+                    req.Dimensions = Dimensions.Replace("|", ",");
+
+                    if (!string.IsNullOrEmpty(DefaultSegments))
+                        req.Segment = DefaultSegments.Replace("|", ",");
+
+                    // The filter is set when the dimension or the metric filters, or both, are
+                    // non-empty.
+                    if ((!string.IsNullOrEmpty(GetDimensionsFilter(false))) || (!string.IsNullOrEmpty(GetMetricsFilter(false))))
+                    {
+                        req.Filters = GoogleAnalytics.FilterCombine(GetDimensionsFilter(false), GetMetricsFilter(false));
+                    }
+
+                    // The preview size comes from numPreview, which the designer bounds to 1..1000.
+                    req.MaxResults = MaxPreviewRows;
+                    req.CreateRequest();
+
                     var frm = new FrmPreview {DtgaData = DataTypes.GaDataToDataTable(req.Execute()), NumberToPreview = MaxPreviewRows};
                     frm.ShowDialog();
                 }
@@ -821,6 +823,8 @@ namespace GalvaDor
                 DimensionsPath = null;
                 txtDimensionsPath.Text = Properties.Resources.Embedded_Resource_;
             }
+            else
+                DimensionsPath = txtDimensionsPath.Text;
 
             BuildDimensions();
         }
@@ -832,6 +836,8 @@ namespace GalvaDor
                 MetricsPath = null;
                 txtMetricsPath.Text = Properties.Resources.Embedded_Resource_;
             }
+            else
+                MetricsPath = txtMetricsPath.Text;
 
             BuildMetrics();
         }

@@ -7,7 +7,7 @@ namespace Google.Apis.Analytics.v3.Data
     public class GaData
     {
         public IList<ColumnHeadersData> ColumnHeaders { get; set; }
-        /// <summary>One list of cells per row, in the order of ColumnHeaders.</summary>
+        /// <summary>One list of cells per row, in the order of ColumnHeaders; null when there are no rows.</summary>
         public IList<IList<string>> Rows { get; set; }
         /// <summary>The number of rows over all pages.</summary>
         public int? TotalResults { get; set; }

@@ -125,7 +125,8 @@ namespace Google.Apis.Analytics.v3
                     return new GaData
                     {
                         ColumnHeaders = headers,
-                        Rows = report.Rows.Select(r => (IList<string>)r.Dimensions.Concat(r.Metrics).ToList()).ToList(),
+                        // As the service, whose answer leaves out the rows of a report with none.
+                        Rows = report.Rows.Count == 0 ? null : report.Rows.Select(r => (IList<string>)r.Dimensions.Concat(r.Metrics).ToList()).ToList(),
                         TotalResults = report.TotalResults,
                         ItemsPerPage = MaxResults ?? Source.AnalyticsData.DefaultMaxResults
                     };
