@@ -92,7 +92,7 @@ namespace GalvaDor.Example
 
             IDTSOutput100 output = metaData.OutputCollection[0];
             PipelineBuffer buffer = new PipelineBuffer(output);
-            component.BufferManager = new BufferManager100(metaData);
+            component.BufferManager = new BufferManager100(buffer);
             component.PreExecute();
             component.PrimeOutput(1, new[] { output.ID }, new[] { buffer });
             component.PostExecute();

@@ -25,7 +25,7 @@ namespace GalvaDor.Tests
         {
             IDTSOutput100 output = component.ComponentMetaData.OutputCollection[0];
             PipelineBuffer buffer = new PipelineBuffer(output, reversed);
-            component.BufferManager = new BufferManager100(component.ComponentMetaData, buffer);
+            component.BufferManager = new BufferManager100(buffer);
             component.PreExecute();
             component.PrimeOutput(1, new[] { output.ID }, new[] { buffer });
             component.PostExecute();

@@ -212,23 +212,15 @@ namespace Microsoft.SqlServer.Dts.Pipeline.Host
     /// <summary>Finds a column's position in an output's buffer by its lineage ID.</summary>
     public class BufferManager100 : IDTSBufferManager100
     {
-        private readonly IDTSComponentMetaData100 _metaData;
         private readonly PipelineBuffer _buffer;
-        public BufferManager100(IDTSComponentMetaData100 metaData, PipelineBuffer buffer = null) { _metaData = metaData; _buffer = buffer; }
+        public BufferManager100(PipelineBuffer buffer) { _buffer = buffer; }
 
         public int FindColumnByLineageID(int hBufferType, int lLineageID)
         {
-            if (_buffer != null && _buffer.IndexOf(lLineageID) >= 0)
-                return _buffer.IndexOf(lLineageID);
-            foreach (IDTSOutput100 output in _metaData.OutputCollection)
-            {
-                if (output.Buffer != hBufferType)
-                    continue;
-                for (int i = 0; i < output.OutputColumnCollection.Count; i++)
-                    if (output.OutputColumnCollection[i].LineageID == lLineageID)
-                        return i;
-            }
-            throw new COMException("No column has the lineage ID " + lLineageID + ".", unchecked((int)0xC0010009));
+            int index = _buffer.IndexOf(lLineageID);
+            if (index < 0)
+                throw new COMException("No column has the lineage ID " + lLineageID + ".", unchecked((int)0xC0010009));
+            return index;
         }
     }
 }
