@@ -1,6 +1,6 @@
 // Stand-in for the SSIS wrapper interfaces and enumerations (Microsoft.SqlServer.Dts.Pipeline.Wrapper,
-// Microsoft.SqlServer.Dts.Runtime.Wrapper) that 003_MicrosoftSqlServerDts does not hold: only the
-// members the program calls. SSIS is a host program and is not rebuilt; Host.cs plays its part.
+// Microsoft.SqlServer.Dts.Runtime.Wrapper) that the program's own copies in Pipeline/ and Runtime/
+// do not hold: only the members the program calls. SSIS is a host program and is not rebuilt; Host.cs plays its part.
 using System;
 using System.Collections;
 

@@ -74,13 +74,3 @@ namespace GalvaDor
         }
     }
 }
-
-namespace ShapeFileSource
-{
-    /// <summary>
-    /// The name the ShapeFileSource.ShapeFileSource component gives its editor.
-    /// </summary>
-    public class ShapeFileSourceUI : GalvaDor.ShapeFileSourceUI
-    {
-    }
-}
