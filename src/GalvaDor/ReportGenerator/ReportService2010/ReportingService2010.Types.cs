@@ -2,59 +2,59 @@ namespace GalvaDor.ReportGenerator.ReportService2010 {
     
     public partial class ReportingService2010 {
         
-        private RemoveAllModelItemPoliciesCompletedEventHandler fg;
+        private RemoveAllModelItemPoliciesCompletedEventHandler removeAllModelItemPoliciesCompleted;
         
-        private CreateScheduleCompletedEventHandler fh;
+        private CreateScheduleCompletedEventHandler createScheduleCompleted;
         
-        private DeleteScheduleCompletedEventHandler fi;
+        private DeleteScheduleCompletedEventHandler deleteScheduleCompleted;
         
-        private ListSchedulesCompletedEventHandler fj;
+        private ListSchedulesCompletedEventHandler listSchedulesCompleted;
         
-        private GetSchedulePropertiesCompletedEventHandler fk;
+        private GetSchedulePropertiesCompletedEventHandler getSchedulePropertiesCompleted;
         
-        private ListScheduleStatesCompletedEventHandler fl;
+        private ListScheduleStatesCompletedEventHandler listScheduleStatesCompleted;
         
-        private PauseScheduleCompletedEventHandler fm;
+        private PauseScheduleCompletedEventHandler pauseScheduleCompleted;
         
-        private ResumeScheduleCompletedEventHandler fn;
+        private ResumeScheduleCompletedEventHandler resumeScheduleCompleted;
         
-        private SetSchedulePropertiesCompletedEventHandler fo;
+        private SetSchedulePropertiesCompletedEventHandler setSchedulePropertiesCompleted;
         
-        private ListScheduledItemsCompletedEventHandler fp;
+        private ListScheduledItemsCompletedEventHandler listScheduledItemsCompleted;
         
-        private SetItemParametersCompletedEventHandler fq;
+        private SetItemParametersCompletedEventHandler setItemParametersCompleted;
         
-        private GetItemParametersCompletedEventHandler fr;
+        private GetItemParametersCompletedEventHandler getItemParametersCompleted;
         
-        private ListParameterTypesCompletedEventHandler fs;
+        private ListParameterTypesCompletedEventHandler listParameterTypesCompleted;
         
-        private ListParameterStatesCompletedEventHandler ft;
+        private ListParameterStatesCompletedEventHandler listParameterStatesCompleted;
         
-        private CreateReportEditSessionCompletedEventHandler fu;
+        private CreateReportEditSessionCompletedEventHandler createReportEditSessionCompleted;
         
-        private CreateLinkedItemCompletedEventHandler fv;
+        private CreateLinkedItemCompletedEventHandler createLinkedItemCompleted;
         
-        private SetItemLinkCompletedEventHandler fw;
+        private SetItemLinkCompletedEventHandler setItemLinkCompleted;
         
-        private GetItemLinkCompletedEventHandler fx;
+        private GetItemLinkCompletedEventHandler getItemLinkCompleted;
         
-        private ListExecutionSettingsCompletedEventHandler fy;
+        private ListExecutionSettingsCompletedEventHandler listExecutionSettingsCompleted;
         
-        private SetExecutionOptionsCompletedEventHandler fz;
+        private SetExecutionOptionsCompletedEventHandler setExecutionOptionsCompleted;
         
-        private GetExecutionOptionsCompletedEventHandler ga;
+        private GetExecutionOptionsCompletedEventHandler getExecutionOptionsCompleted;
         
-        private UpdateItemExecutionSnapshotCompletedEventHandler gb;
+        private UpdateItemExecutionSnapshotCompletedEventHandler updateItemExecutionSnapshotCompleted;
         
-        private SetCacheOptionsCompletedEventHandler gc;
+        private SetCacheOptionsCompletedEventHandler setCacheOptionsCompleted;
         
-        private GetCacheOptionsCompletedEventHandler gd;
+        private GetCacheOptionsCompletedEventHandler getCacheOptionsCompleted;
         
-        private FlushCacheCompletedEventHandler ge;
+        private FlushCacheCompletedEventHandler flushCacheCompleted;
         
-        private CreateItemHistorySnapshotCompletedEventHandler gf;
+        private CreateItemHistorySnapshotCompletedEventHandler createItemHistorySnapshotCompleted;
         
-        private DeleteItemHistorySnapshotCompletedEventHandler gg;
+        private DeleteItemHistorySnapshotCompletedEventHandler deleteItemHistorySnapshotCompleted;
     }
     
     /// <remarks/>

@@ -40,164 +40,164 @@ namespace GalvaDor.ReportGenerator.ReportService2010 {
 
         /// <remarks/>
         public event RemoveAllModelItemPoliciesCompletedEventHandler RemoveAllModelItemPoliciesCompleted {
-            add { CombineHandler(ref fg, value); }
-            remove { RemoveHandler(ref fg, value); }
+            add { CombineHandler(ref removeAllModelItemPoliciesCompleted, value); }
+            remove { RemoveHandler(ref removeAllModelItemPoliciesCompleted, value); }
         }
 
         /// <remarks/>
         public event CreateScheduleCompletedEventHandler CreateScheduleCompleted {
-            add { CombineHandler(ref fh, value); }
-            remove { RemoveHandler(ref fh, value); }
+            add { CombineHandler(ref createScheduleCompleted, value); }
+            remove { RemoveHandler(ref createScheduleCompleted, value); }
         }
         
         /// <remarks/>
         public event DeleteScheduleCompletedEventHandler DeleteScheduleCompleted {
-            add { CombineHandler(ref fi, value); }
-            remove { RemoveHandler(ref fi, value); }
+            add { CombineHandler(ref deleteScheduleCompleted, value); }
+            remove { RemoveHandler(ref deleteScheduleCompleted, value); }
         }
         
         /// <remarks/>
         public event ListSchedulesCompletedEventHandler ListSchedulesCompleted {
-            add { CombineHandler(ref fj, value); }
-            remove { RemoveHandler(ref fj, value); }
+            add { CombineHandler(ref listSchedulesCompleted, value); }
+            remove { RemoveHandler(ref listSchedulesCompleted, value); }
         }
         
         /// <remarks/>
         public event GetSchedulePropertiesCompletedEventHandler GetSchedulePropertiesCompleted {
-            add { CombineHandler(ref fk, value); }
-            remove { RemoveHandler(ref fk, value); }
+            add { CombineHandler(ref getSchedulePropertiesCompleted, value); }
+            remove { RemoveHandler(ref getSchedulePropertiesCompleted, value); }
         }
         
         /// <remarks/>
         public event ListScheduleStatesCompletedEventHandler ListScheduleStatesCompleted {
-            add { CombineHandler(ref fl, value); }
-            remove { RemoveHandler(ref fl, value); }
+            add { CombineHandler(ref listScheduleStatesCompleted, value); }
+            remove { RemoveHandler(ref listScheduleStatesCompleted, value); }
         }
         
         /// <remarks/>
         public event PauseScheduleCompletedEventHandler PauseScheduleCompleted {
-            add { CombineHandler(ref fm, value); }
-            remove { RemoveHandler(ref fm, value); }
+            add { CombineHandler(ref pauseScheduleCompleted, value); }
+            remove { RemoveHandler(ref pauseScheduleCompleted, value); }
         }
         
         /// <remarks/>
         public event ResumeScheduleCompletedEventHandler ResumeScheduleCompleted {
-            add { CombineHandler(ref fn, value); }
-            remove { RemoveHandler(ref fn, value); }
+            add { CombineHandler(ref resumeScheduleCompleted, value); }
+            remove { RemoveHandler(ref resumeScheduleCompleted, value); }
         }
         
         /// <remarks/>
         public event SetSchedulePropertiesCompletedEventHandler SetSchedulePropertiesCompleted {
-            add { CombineHandler(ref fo, value); }
-            remove { RemoveHandler(ref fo, value); }
+            add { CombineHandler(ref setSchedulePropertiesCompleted, value); }
+            remove { RemoveHandler(ref setSchedulePropertiesCompleted, value); }
         }
         
         /// <remarks/>
         public event ListScheduledItemsCompletedEventHandler ListScheduledItemsCompleted {
-            add { CombineHandler(ref fp, value); }
-            remove { RemoveHandler(ref fp, value); }
+            add { CombineHandler(ref listScheduledItemsCompleted, value); }
+            remove { RemoveHandler(ref listScheduledItemsCompleted, value); }
         }
         
         /// <remarks/>
         public event SetItemParametersCompletedEventHandler SetItemParametersCompleted {
-            add { CombineHandler(ref fq, value); }
-            remove { RemoveHandler(ref fq, value); }
+            add { CombineHandler(ref setItemParametersCompleted, value); }
+            remove { RemoveHandler(ref setItemParametersCompleted, value); }
         }
         
         /// <remarks/>
         public event GetItemParametersCompletedEventHandler GetItemParametersCompleted {
-            add { CombineHandler(ref fr, value); }
-            remove { RemoveHandler(ref fr, value); }
+            add { CombineHandler(ref getItemParametersCompleted, value); }
+            remove { RemoveHandler(ref getItemParametersCompleted, value); }
         }
         
         /// <remarks/>
         public event ListParameterTypesCompletedEventHandler ListParameterTypesCompleted {
-            add { CombineHandler(ref fs, value); }
-            remove { RemoveHandler(ref fs, value); }
+            add { CombineHandler(ref listParameterTypesCompleted, value); }
+            remove { RemoveHandler(ref listParameterTypesCompleted, value); }
         }
         
         /// <remarks/>
         public event ListParameterStatesCompletedEventHandler ListParameterStatesCompleted {
-            add { CombineHandler(ref ft, value); }
-            remove { RemoveHandler(ref ft, value); }
+            add { CombineHandler(ref listParameterStatesCompleted, value); }
+            remove { RemoveHandler(ref listParameterStatesCompleted, value); }
         }
         
         /// <remarks/>
         public event CreateReportEditSessionCompletedEventHandler CreateReportEditSessionCompleted {
-            add { CombineHandler(ref fu, value); }
-            remove { RemoveHandler(ref fu, value); }
+            add { CombineHandler(ref createReportEditSessionCompleted, value); }
+            remove { RemoveHandler(ref createReportEditSessionCompleted, value); }
         }
         
         /// <remarks/>
         public event CreateLinkedItemCompletedEventHandler CreateLinkedItemCompleted {
-            add { CombineHandler(ref fv, value); }
-            remove { RemoveHandler(ref fv, value); }
+            add { CombineHandler(ref createLinkedItemCompleted, value); }
+            remove { RemoveHandler(ref createLinkedItemCompleted, value); }
         }
         
         /// <remarks/>
         public event SetItemLinkCompletedEventHandler SetItemLinkCompleted {
-            add { CombineHandler(ref fw, value); }
-            remove { RemoveHandler(ref fw, value); }
+            add { CombineHandler(ref setItemLinkCompleted, value); }
+            remove { RemoveHandler(ref setItemLinkCompleted, value); }
         }
         
         /// <remarks/>
         public event GetItemLinkCompletedEventHandler GetItemLinkCompleted {
-            add { CombineHandler(ref fx, value); }
-            remove { RemoveHandler(ref fx, value); }
+            add { CombineHandler(ref getItemLinkCompleted, value); }
+            remove { RemoveHandler(ref getItemLinkCompleted, value); }
         }
         
         /// <remarks/>
         public event ListExecutionSettingsCompletedEventHandler ListExecutionSettingsCompleted {
-            add { CombineHandler(ref fy, value); }
-            remove { RemoveHandler(ref fy, value); }
+            add { CombineHandler(ref listExecutionSettingsCompleted, value); }
+            remove { RemoveHandler(ref listExecutionSettingsCompleted, value); }
         }
         
         /// <remarks/>
         public event SetExecutionOptionsCompletedEventHandler SetExecutionOptionsCompleted {
-            add { CombineHandler(ref fz, value); }
-            remove { RemoveHandler(ref fz, value); }
+            add { CombineHandler(ref setExecutionOptionsCompleted, value); }
+            remove { RemoveHandler(ref setExecutionOptionsCompleted, value); }
         }
         
         /// <remarks/>
         public event GetExecutionOptionsCompletedEventHandler GetExecutionOptionsCompleted {
-            add { CombineHandler(ref ga, value); }
-            remove { RemoveHandler(ref ga, value); }
+            add { CombineHandler(ref getExecutionOptionsCompleted, value); }
+            remove { RemoveHandler(ref getExecutionOptionsCompleted, value); }
         }
         
         /// <remarks/>
         public event UpdateItemExecutionSnapshotCompletedEventHandler UpdateItemExecutionSnapshotCompleted {
-            add { CombineHandler(ref gb, value); }
-            remove { RemoveHandler(ref gb, value); }
+            add { CombineHandler(ref updateItemExecutionSnapshotCompleted, value); }
+            remove { RemoveHandler(ref updateItemExecutionSnapshotCompleted, value); }
         }
         
         /// <remarks/>
         public event SetCacheOptionsCompletedEventHandler SetCacheOptionsCompleted {
-            add { CombineHandler(ref gc, value); }
-            remove { RemoveHandler(ref gc, value); }
+            add { CombineHandler(ref setCacheOptionsCompleted, value); }
+            remove { RemoveHandler(ref setCacheOptionsCompleted, value); }
         }
 
         /// <remarks/>
         public event GetCacheOptionsCompletedEventHandler GetCacheOptionsCompleted {
-            add { CombineHandler(ref gd, value); }
-            remove { RemoveHandler(ref gd, value); }
+            add { CombineHandler(ref getCacheOptionsCompleted, value); }
+            remove { RemoveHandler(ref getCacheOptionsCompleted, value); }
         }
         
         /// <remarks/>
         public event FlushCacheCompletedEventHandler FlushCacheCompleted {
-            add { CombineHandler(ref ge, value); }
-            remove { RemoveHandler(ref ge, value); }
+            add { CombineHandler(ref flushCacheCompleted, value); }
+            remove { RemoveHandler(ref flushCacheCompleted, value); }
         }
         
         /// <remarks/>
         public event CreateItemHistorySnapshotCompletedEventHandler CreateItemHistorySnapshotCompleted {
-            add { CombineHandler(ref gf, value); }
-            remove { RemoveHandler(ref gf, value); }
+            add { CombineHandler(ref createItemHistorySnapshotCompleted, value); }
+            remove { RemoveHandler(ref createItemHistorySnapshotCompleted, value); }
         }
         
         /// <remarks/>
         public event DeleteItemHistorySnapshotCompletedEventHandler DeleteItemHistorySnapshotCompleted {
-            add { CombineHandler(ref gg, value); }
-            remove { RemoveHandler(ref gg, value); }
+            add { CombineHandler(ref deleteItemHistorySnapshotCompleted, value); }
+            remove { RemoveHandler(ref deleteItemHistorySnapshotCompleted, value); }
         }
     }
 }
