@@ -138,7 +138,7 @@ namespace GalvaDor.ReportGenerator.ReportService2010 {
         public object Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((object)(this.results[0]));
+                return this.results[0];
             }
         }
     }
