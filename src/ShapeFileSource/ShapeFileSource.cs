@@ -486,7 +486,7 @@ namespace ShapeFileSource
         /// </summary>
         public string PointsToGeoString(ShapeFileRecord record)
         {
-            int max = 0;
+            int pointIndex = 0;
             int[] split = record.Parts.Count == 0 ? new[] { record.NumberOfPoints, 0 } : this.PartsLength(record);
             // Has one entry per part, because the trailing 0 from PartsLength is skipped.
             string[] listCoord = new string[split.Length - 1];
@@ -497,7 +497,7 @@ namespace ShapeFileSource
                 listCoord[i] = "(";
                 for (int j = 0; j < split[i]; j++)
                 {
-                    Point p = record.Points[max];
+                    Point p = record.Points[pointIndex];
                     // Commas are replaced with periods so that the text stays valid WKT under
                     // cultures that write a decimal comma. For example, 1,5 becomes 1.5.
                     listCoord[i] += p.X.ToString().Replace(",", ".") + " " + p.Y.ToString().Replace(",", ".");
@@ -506,9 +506,9 @@ namespace ShapeFileSource
                     if ((j + 1) < split[i])
                         listCoord[i] += ", ";
 
-                    // max keeps counting across all parts, so each part carries on from where the
+                    // pointIndex keeps counting across all parts, so each part carries on from where the
                     // previous part stopped in record.Points.
-                    max += 1;
+                    pointIndex += 1;
                 }
                 listCoord[i] += ")";
             }
@@ -588,14 +588,14 @@ namespace ShapeFileSource
 
             // The array has one slot per offset, including the appended one, so its last slot is
             // never written and stays 0. Callers therefore only read the first Length - 1 entries.
-            int[] Lenght = new int[record.Parts.Count];
+            int[] lengths = new int[record.Parts.Count];
 
             for (int i = 0; i < record.Parts.Count - 1; i++)
             {
-                Lenght[i] = record.Parts[i + 1] - record.Parts[i];
+                lengths[i] = record.Parts[i + 1] - record.Parts[i];
             }
             record.Parts.RemoveAt(record.Parts.Count - 1);
-            return Lenght;
+            return lengths;
         }
 
         /// <summary>
