@@ -69,8 +69,7 @@ namespace ShapeFileSource
 
         private ColumnCollection _Columns = new ColumnCollection();
         /// <summary>
-        /// Spatial reference ID applied to every geometry built by geo; it is never changed in the
-        /// code shown.
+        /// Spatial reference ID applied to every geometry built by geo; it is never changed.
         /// </summary>
         private int _SRID = 4326;
         #endregion
