@@ -296,7 +296,7 @@ namespace GalvaDor
         public override void PrimeOutput(int outputs, int[] outputIDs, PipelineBuffer[] buffers)
         {
             PipelineBuffer buf = buffers[0];
-            bool bout = true;
+            bool fireAgain = true;
             try
             {
                 //  Get ShapeFilePath
@@ -315,7 +315,7 @@ namespace GalvaDor
 
                 // Logs the header values before the records are loaded, so they appear in the log
                 // even if reading the records fails.
-                WriteShapeFileInfo(info, bout, DataTb.Columns.Count.ToString());
+                WriteShapeFileInfo(info, fireAgain, DataTb.Columns.Count.ToString());
 
                 info.ShapeFile.Read(info.FileName);
 
@@ -382,10 +382,10 @@ namespace GalvaDor
                     }
                     // Progress is reported every 1000 rows, for example at 1000, 2000 and so on.
                     if (_rows % 1000 == 0)
-                        ComponentMetaData.FireInformation(0, "SSIS ShapeFileSource", _rows.ToString() + " rows processed", null, 0, ref bout);
+                        ComponentMetaData.FireInformation(0, "SSIS ShapeFileSource", _rows.ToString() + " rows processed", null, 0, ref fireAgain);
                 }
 
-                ComponentMetaData.FireInformation(0, "SSIS ShapeFileSource", "Component wrote " + _rows.ToString() + " rows.", null, 0, ref bout);
+                ComponentMetaData.FireInformation(0, "SSIS ShapeFileSource", "Component wrote " + _rows.ToString() + " rows.", null, 0, ref fireAgain);
             }
             catch (Exception ex)
             {
@@ -412,11 +412,11 @@ namespace GalvaDor
         {
             base.PostExecute();
 
-            bool bout = true;
+            bool fireAgain = true;
             if (_ErrCounter > 0)
                 ComponentMetaData.FireWarning(0, "ShapeFileSource", _ErrCounter.ToString() + " Conversion error occurred during the import.", "", 0);
             else
-                ComponentMetaData.FireInformation(0, "ShapeFileSource", "0 Conversion error occurred during the import.", "", 0, ref bout);
+                ComponentMetaData.FireInformation(0, "ShapeFileSource", "0 Conversion error occurred during the import.", "", 0, ref fireAgain);
         }
 
         /// <summary>
@@ -534,22 +534,22 @@ namespace GalvaDor
             return geosbT.ToString();
         }
 
-        private void WriteShapeFileInfo(ShapeFileReadInfo info, bool bout, string ColumnCount)
+        private void WriteShapeFileInfo(ShapeFileReadInfo info, bool fireAgain, string ColumnCount)
         {
             // Writing to the event log
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "ShapeFile: " + info.FileName, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "dbaseFile: " + info.dbaseFile, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "AttributeColumns: " + ColumnCount, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "FileCode: " + info.ShapeFile.FileHeader.FileCode, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "FileLength: " + info.ShapeFile.FileHeader.FileLength, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "ShapeType: " + info.ShapeFile.FileHeader.ShapeType, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "Version: " + info.ShapeFile.FileHeader.Version, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "XMax: " + info.ShapeFile.FileHeader.XMax, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "XMin: " + info.ShapeFile.FileHeader.XMin, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "YMax: " + info.ShapeFile.FileHeader.YMax, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "YMin: " + info.ShapeFile.FileHeader.YMin, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "SRID: " + ComponentMetaData.CustomPropertyCollection["SRID"].Value.ToString(), "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "SpatialDataType: " + ComponentMetaData.CustomPropertyCollection["SpatialDataType"].Value.ToString(), "", 0, ref bout);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "ShapeFile: " + info.FileName, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "dbaseFile: " + info.dbaseFile, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "AttributeColumns: " + ColumnCount, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "FileCode: " + info.ShapeFile.FileHeader.FileCode, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "FileLength: " + info.ShapeFile.FileHeader.FileLength, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "ShapeType: " + info.ShapeFile.FileHeader.ShapeType, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "Version: " + info.ShapeFile.FileHeader.Version, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "XMax: " + info.ShapeFile.FileHeader.XMax, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "XMin: " + info.ShapeFile.FileHeader.XMin, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "YMax: " + info.ShapeFile.FileHeader.YMax, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "YMin: " + info.ShapeFile.FileHeader.YMin, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "SRID: " + ComponentMetaData.CustomPropertyCollection["SRID"].Value.ToString(), "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "SpatialDataType: " + ComponentMetaData.CustomPropertyCollection["SpatialDataType"].Value.ToString(), "", 0, ref fireAgain);
         }
 
         /// <summary>
