@@ -426,28 +426,28 @@ namespace GalvaDor
         /// </summary>
         public string PointsToGeoString(ShapeFileRecord record)
         {
-            int l = 0;
-            var p0 = record.Parts.Count == 0 ? new[] { record.NumberOfPoints, 0 } : PartsLength(record);
+            int pointIndex = 0;
+            var partLengths = record.Parts.Count == 0 ? new[] { record.NumberOfPoints, 0 } : PartsLength(record);
 
-            // One builder per part, because p0 holds an extra trailing slot beyond the real parts.
-            System.Text.StringBuilder[] geosb = new System.Text.StringBuilder[p0.Length - 1];
+            // One builder per part, because partLengths holds an extra trailing slot beyond the real parts.
+            System.Text.StringBuilder[] geosb = new System.Text.StringBuilder[partLengths.Length - 1];
             System.Text.StringBuilder geosbT = new System.Text.StringBuilder();
 
             int pts_length = record.NumberOfPoints;
 
             // Single-point records skip this branch and use only the first point; a null record
             // with no points gets no coordinates.
-            if (p0.Length >= 1 && pts_length > 1)
+            if (partLengths.Length >= 1 && pts_length > 1)
             {
-                for (int i = 0; i < p0.Length - 1; i++)
+                for (int i = 0; i < partLengths.Length - 1; i++)
                 {
                     geosb[i] = new System.Text.StringBuilder();
                     geosb[i].Append("(");
-                    for (int j = 0; j < p0[i]; j++)
+                    for (int j = 0; j < partLengths[i]; j++)
                     {
-                        geosb[i].Append(geopoints(record.Points[l]));
+                        geosb[i].Append(geopoints(record.Points[pointIndex]));
                         geosb[i].Append(", ");
-                        l += 1;
+                        pointIndex += 1;
                     }
                     // Drops the trailing ", " that follows the last coordinate of the part.
                     geosb[i].Remove(geosb[i].Length - 2, 2);
