@@ -557,8 +557,7 @@ namespace GalvaDor
         /// </summary>
         private string geopoints(System.Windows.Point po)
         {
-            double x = po.X;
-            return x.ToString().Replace(",", ".") + " " + po.Y.ToString().Replace(",", ".");
+            return po.X.ToString().Replace(",", ".") + " " + po.Y.ToString().Replace(",", ".");
         }
 
         /// <summary>
@@ -749,8 +748,7 @@ namespace GalvaDor
         /// </summary>
         private DataType GetDataType(string DT)
         {
-            string strDT = DT;
-            switch (strDT)
+            switch (DT)
             {
                 case "DT_BOOL":
                     return DataType.DT_BOOL;
