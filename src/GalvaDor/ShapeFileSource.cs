@@ -296,7 +296,7 @@ namespace GalvaDor
         public override void PrimeOutput(int outputs, int[] outputIDs, PipelineBuffer[] buffers)
         {
             PipelineBuffer buf = buffers[0];
-            bool bout = true;
+            bool fireAgain = true;
             try
             {
                 //  Get ShapeFilePath
@@ -315,7 +315,7 @@ namespace GalvaDor
 
                 // Logs the header values before the records are loaded, so they appear in the log
                 // even if reading the records fails.
-                WriteShapeFileInfo(info, bout, DataTb.Columns.Count.ToString());
+                WriteShapeFileInfo(info, fireAgain, DataTb.Columns.Count.ToString());
 
                 info.ShapeFile.Read(info.FileName);
 
@@ -382,10 +382,10 @@ namespace GalvaDor
                     }
                     // Progress is reported every 1000 rows, for example at 1000, 2000 and so on.
                     if (_rows % 1000 == 0)
-                        ComponentMetaData.FireInformation(0, "SSIS ShapeFileSource", _rows.ToString() + " rows processed", null, 0, ref bout);
+                        ComponentMetaData.FireInformation(0, "SSIS ShapeFileSource", _rows.ToString() + " rows processed", null, 0, ref fireAgain);
                 }
 
-                ComponentMetaData.FireInformation(0, "SSIS ShapeFileSource", "Component wrote " + _rows.ToString() + " rows.", null, 0, ref bout);
+                ComponentMetaData.FireInformation(0, "SSIS ShapeFileSource", "Component wrote " + _rows.ToString() + " rows.", null, 0, ref fireAgain);
             }
             catch (Exception ex)
             {
@@ -412,11 +412,11 @@ namespace GalvaDor
         {
             base.PostExecute();
 
-            bool bout = true;
+            bool fireAgain = true;
             if (_ErrCounter > 0)
                 ComponentMetaData.FireWarning(0, "ShapeFileSource", _ErrCounter.ToString() + " Conversion error occurred during the import.", "", 0);
             else
-                ComponentMetaData.FireInformation(0, "ShapeFileSource", "0 Conversion error occurred during the import.", "", 0, ref bout);
+                ComponentMetaData.FireInformation(0, "ShapeFileSource", "0 Conversion error occurred during the import.", "", 0, ref fireAgain);
         }
 
         /// <summary>
@@ -426,28 +426,28 @@ namespace GalvaDor
         /// </summary>
         public string PointsToGeoString(ShapeFileRecord record)
         {
-            int l = 0;
-            var p0 = record.Parts.Count == 0 ? new[] { record.NumberOfPoints, 0 } : PartsLength(record);
+            int pointIndex = 0;
+            var partLengths = record.Parts.Count == 0 ? new[] { record.NumberOfPoints, 0 } : PartsLength(record);
 
-            // One builder per part, because p0 holds an extra trailing slot beyond the real parts.
-            System.Text.StringBuilder[] geosb = new System.Text.StringBuilder[p0.Length - 1];
+            // One builder per part, because partLengths holds an extra trailing slot beyond the real parts.
+            System.Text.StringBuilder[] geosb = new System.Text.StringBuilder[partLengths.Length - 1];
             System.Text.StringBuilder geosbT = new System.Text.StringBuilder();
 
             int pts_length = record.NumberOfPoints;
 
             // Single-point records skip this branch and use only the first point; a null record
             // with no points gets no coordinates.
-            if (p0.Length >= 1 && pts_length > 1)
+            if (partLengths.Length >= 1 && pts_length > 1)
             {
-                for (int i = 0; i < p0.Length - 1; i++)
+                for (int i = 0; i < partLengths.Length - 1; i++)
                 {
                     geosb[i] = new System.Text.StringBuilder();
                     geosb[i].Append("(");
-                    for (int j = 0; j < p0[i]; j++)
+                    for (int j = 0; j < partLengths[i]; j++)
                     {
-                        geosb[i].Append(geopoints(record.Points[l]));
+                        geosb[i].Append(geopoints(record.Points[pointIndex]));
                         geosb[i].Append(", ");
-                        l += 1;
+                        pointIndex += 1;
                     }
                     // Drops the trailing ", " that follows the last coordinate of the part.
                     geosb[i].Remove(geosb[i].Length - 2, 2);
@@ -534,22 +534,22 @@ namespace GalvaDor
             return geosbT.ToString();
         }
 
-        private void WriteShapeFileInfo(ShapeFileReadInfo info, bool bout, string ColumnCount)
+        private void WriteShapeFileInfo(ShapeFileReadInfo info, bool fireAgain, string ColumnCount)
         {
             // Writing to the event log
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "ShapeFile: " + info.FileName, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "dbaseFile: " + info.dbaseFile, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "AttributeColumns: " + ColumnCount, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "FileCode: " + info.ShapeFile.FileHeader.FileCode, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "FileLength: " + info.ShapeFile.FileHeader.FileLength, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "ShapeType: " + info.ShapeFile.FileHeader.ShapeType, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "Version: " + info.ShapeFile.FileHeader.Version, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "XMax: " + info.ShapeFile.FileHeader.XMax, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "XMin: " + info.ShapeFile.FileHeader.XMin, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "YMax: " + info.ShapeFile.FileHeader.YMax, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "YMin: " + info.ShapeFile.FileHeader.YMin, "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "SRID: " + ComponentMetaData.CustomPropertyCollection["SRID"].Value.ToString(), "", 0, ref bout);
-            ComponentMetaData.FireInformation(0, "ShapeFileSource", "SpatialDataType: " + ComponentMetaData.CustomPropertyCollection["SpatialDataType"].Value.ToString(), "", 0, ref bout);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "ShapeFile: " + info.FileName, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "dbaseFile: " + info.dbaseFile, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "AttributeColumns: " + ColumnCount, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "FileCode: " + info.ShapeFile.FileHeader.FileCode, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "FileLength: " + info.ShapeFile.FileHeader.FileLength, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "ShapeType: " + info.ShapeFile.FileHeader.ShapeType, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "Version: " + info.ShapeFile.FileHeader.Version, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "XMax: " + info.ShapeFile.FileHeader.XMax, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "XMin: " + info.ShapeFile.FileHeader.XMin, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "YMax: " + info.ShapeFile.FileHeader.YMax, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "YMin: " + info.ShapeFile.FileHeader.YMin, "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "SRID: " + ComponentMetaData.CustomPropertyCollection["SRID"].Value.ToString(), "", 0, ref fireAgain);
+            ComponentMetaData.FireInformation(0, "ShapeFileSource", "SpatialDataType: " + ComponentMetaData.CustomPropertyCollection["SpatialDataType"].Value.ToString(), "", 0, ref fireAgain);
         }
 
         /// <summary>
@@ -557,8 +557,7 @@ namespace GalvaDor
         /// </summary>
         private string geopoints(System.Windows.Point po)
         {
-            double x = po.X;
-            return x.ToString().Replace(",", ".") + " " + po.Y.ToString().Replace(",", ".");
+            return po.X.ToString().Replace(",", ".") + " " + po.Y.ToString().Replace(",", ".");
         }
 
         /// <summary>
@@ -749,8 +748,7 @@ namespace GalvaDor
         /// </summary>
         private DataType GetDataType(string DT)
         {
-            string strDT = DT;
-            switch (strDT)
+            switch (DT)
             {
                 case "DT_BOOL":
                     return DataType.DT_BOOL;
