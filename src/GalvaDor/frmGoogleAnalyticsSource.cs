@@ -549,8 +549,8 @@ namespace GalvaDor
 		private void clbMetrics_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			SetCBMetricsFilter();
-            DataRowView date = (DataRowView)clbMetrics.SelectedItem;
-            this.txtMetDescription.Text = gaMet.GetDescription(date["APIName"].ToString());
+            DataRowView m = (DataRowView)clbMetrics.SelectedItem;
+            this.txtMetDescription.Text = gaMet.GetDescription(m["APIName"].ToString());
 		}
 
 		#region Filter
