@@ -368,11 +368,9 @@ namespace GalvaDor
 
                     FrmPreview p = new FrmPreview();
 
-                    DataTable temp = GoogleAnalytics.AsDataTable(
+                    p.DtgaData = GoogleAnalytics.AsDataTable(
                         this.Service.Query(query),
                         query);
-
-                    p.DtgaData = temp;
                     p.ShowDialog();
                 }
                 catch (Exception v)
