@@ -373,10 +373,10 @@ namespace GalvaDor
                         query);
                     p.ShowDialog();
                 }
-                catch (Exception v)
+                catch (Exception ex)
                 {
                     FrmCustomError frm = new FrmCustomError();
-                    frm.PErrorText = v.ToString();
+                    frm.PErrorText = ex.ToString();
                     frm.ShowDialog(); 
                 }
                 
