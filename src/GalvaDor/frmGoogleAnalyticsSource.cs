@@ -780,11 +780,11 @@ namespace GalvaDor
 
 		}
 
-		private void SetProfile(DataTable AccountFeed)
+		private void SetProfile(DataTable Profiles)
 		{
 			this.cbbProfile.ValueMember = "ID";
 			this.cbbProfile.DisplayMember = "Name";
-			this.cbbProfile.DataSource = AccountFeed;
+			this.cbbProfile.DataSource = Profiles;
 			// On an account with no profiles this throws. Connect's catch then leaves _Login
 			// false. Binding also raises SelectedIndexChanged, which loads segments.
 			this.cbbProfile.SelectedIndex = 0;
