@@ -368,17 +368,15 @@ namespace GalvaDor
 
                     FrmPreview p = new FrmPreview();
 
-                    DataTable temp = GoogleAnalytics.AsDataTable(
+                    p.DtgaData = GoogleAnalytics.AsDataTable(
                         this.Service.Query(query),
                         query);
-
-                    p.DtgaData = temp;
                     p.ShowDialog();
                 }
-                catch (Exception v)
+                catch (Exception ex)
                 {
                     FrmCustomError frm = new FrmCustomError();
-                    frm.PErrorText = v.ToString();
+                    frm.PErrorText = ex.ToString();
                     frm.ShowDialog(); 
                 }
                 
@@ -549,8 +547,8 @@ namespace GalvaDor
 		private void clbMetrics_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			SetCBMetricsFilter();
-            DataRowView date = (DataRowView)clbMetrics.SelectedItem;
-            this.txtMetDescription.Text = gaMet.GetDescription(date["APIName"].ToString());
+            DataRowView m = (DataRowView)clbMetrics.SelectedItem;
+            this.txtMetDescription.Text = gaMet.GetDescription(m["APIName"].ToString());
 		}
 
 		#region Filter
@@ -782,11 +780,11 @@ namespace GalvaDor
 
 		}
 
-		private void SetProfile(DataTable AccountFeed)
+		private void SetProfile(DataTable Profiles)
 		{
 			this.cbbProfile.ValueMember = "ID";
 			this.cbbProfile.DisplayMember = "Name";
-			this.cbbProfile.DataSource = AccountFeed;
+			this.cbbProfile.DataSource = Profiles;
 			// On an account with no profiles this throws. Connect's catch then leaves _Login
 			// false. Binding also raises SelectedIndexChanged, which loads segments.
 			this.cbbProfile.SelectedIndex = 0;
