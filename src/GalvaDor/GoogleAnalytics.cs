@@ -14,7 +14,7 @@ namespace GalvaDor
 
             var vals = value.Split(';');
 
-            int propienskisCount = 0;
+            int itemCount = 0;
             // The last piece is skipped, so input must end with ';'. Each item needs four '|'
             // fields and the first is dropped, e.g. "x|ga:a|==|1;" gives "ga:a==1".
             for (int i = 0; i < vals.Length - 1; i++)
@@ -22,11 +22,11 @@ namespace GalvaDor
                 string val = vals[i];
                 var itemVals = val.Split('|');
 
-                if (propienskisCount > 0)
+                if (itemCount > 0)
                   parsedValue += ";";
 
                 parsedValue += itemVals[1] + itemVals[2] + itemVals[3];
-                propienskisCount++;
+                itemCount++;
             }
 
             return parsedValue;
