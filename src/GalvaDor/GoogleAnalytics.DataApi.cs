@@ -64,8 +64,7 @@ namespace GalvaDor
         /// </summary>
         public static string FilterCombine(string DimensionsFilter, string MetricsFilter)
         {
-            string NewFilter = null;
-            NewFilter = DimensionsFilter;
+            string NewFilter = DimensionsFilter;
             if (!String.IsNullOrEmpty(NewFilter) && !String.IsNullOrEmpty(MetricsFilter))
                 NewFilter = NewFilter + ";";
             if (!String.IsNullOrEmpty(MetricsFilter))
