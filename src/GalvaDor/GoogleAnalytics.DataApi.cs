@@ -80,18 +80,18 @@ namespace GalvaDor
         {
             string output = null;
             string[] Values = Value.Split(';');
-            int z = 0;
+            int entryCount = 0;
             // The last ';'-split piece is always skipped, so input is expected to end with ';'.
             // For "a|b|c|d;e|f|g|h;" the output is "bcd;fgh", and an empty string gives null.
             for (int j = 0; j < Values.Length-1; j++)
             {
                 string[] values = Values[j].Split('|');
-                if (z > 0)
+                if (entryCount > 0)
                     output = output + ";";
 
                 // Part 0 of each entry is dropped and parts 1 to 3 are joined with no separator.
                 output = output + values[1] + values[2] + values[3];
-                z++;
+                entryCount++;
             }
             return output;
         }
