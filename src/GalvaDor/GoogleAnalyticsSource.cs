@@ -15,8 +15,7 @@ namespace GalvaDor
     public class GoogleAnalyticsSource : PipelineComponent
     {
         /// <summary>
-        /// This is the data feed address. PrimeOutput builds its query from the same literal
-        /// instead of using this constant.
+        /// This is the data feed address.
         /// </summary>
         public const string dataFeedUrl = "https://www.google.com/analytics/feeds/data";
 
@@ -333,7 +332,7 @@ namespace GalvaDor
                     Service.setUserCredentials(ComponentMetaData.CustomPropertyCollection["Username"].Value.ToString(),
                                                 ComponentMetaData.CustomPropertyCollection["Password"].Value.ToString());
 
-                    Google.GData.Analytics.DataQuery query = new Google.GData.Analytics.DataQuery("https://www.google.com/analytics/feeds/data");
+                    Google.GData.Analytics.DataQuery query = new Google.GData.Analytics.DataQuery(dataFeedUrl);
                     query.Ids = ComponentMetaData.CustomPropertyCollection["Profile"].Value.ToString();
 
                     ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource",query.Ids , "", 0, ref fire);
