@@ -549,15 +549,15 @@ namespace GalvaDor
                     // The column list is rebuilt from scratch on every call, so repeated
                     // validation does not pile up duplicate columns.
                     _Columns.Clear();
-                    string[] MCOPARAMS = ComponentMetaData.CustomPropertyCollection["Metrics"].Value.ToString().Split('|');
-                    string[] DMPARAMS = ComponentMetaData.CustomPropertyCollection["Dimensions"].Value.ToString().Split('|');
+                    string[] metricNames = ComponentMetaData.CustomPropertyCollection["Metrics"].Value.ToString().Split('|');
+                    string[] dimensionNames = ComponentMetaData.CustomPropertyCollection["Dimensions"].Value.ToString().Split('|');
 
                     // Dimensions fill the start of the array and metrics follow after
-                    // DMPARAMS.Length. Example: two dimensions and three metrics give indexes 0-1
+                    // dimensionNames.Length. Example: two dimensions and three metrics give indexes 0-1
                     // for dimensions and 2-4 for metrics.
-                    string[] ColumnList = new string[MCOPARAMS.Length + DMPARAMS.Length];
+                    string[] ColumnList = new string[metricNames.Length + dimensionNames.Length];
                     ComponentMetaData.CustomPropertyCollection["Dimensions"].Value.ToString().Split('|').CopyTo(ColumnList, 0);
-                    ComponentMetaData.CustomPropertyCollection["Metrics"].Value.ToString().Split('|').CopyTo(ColumnList, DMPARAMS.Length);
+                    ComponentMetaData.CustomPropertyCollection["Metrics"].Value.ToString().Split('|').CopyTo(ColumnList, dimensionNames.Length);
 
 
                     for (int i = 0; i < ColumnList.Length; i++)
