@@ -164,7 +164,7 @@ namespace GalvaDor
         public string GetLength(string APIName)
         {
             Stream s = MetricStream;
-            string DataType = null;
+            string Length = null;
             try
             {
                 var metrics = from m in XElement.Load(XmlReader.Create(s)).Elements("Metrics")
@@ -175,17 +175,17 @@ namespace GalvaDor
 
                 foreach (var metric in metrics)
                 {
-                    DataType = metric.Element("Length").Value.ToString();
+                    Length = metric.Element("Length").Value.ToString();
                 }
             }
             catch { }
-            return DataType;
+            return Length;
         }
 
         public string GetPrecision(string APIName)
         {
             Stream s = MetricStream;
-            string DataType = null;
+            string Precision = null;
             try
             {
                 var metrics = from m in XElement.Load(XmlReader.Create(s)).Elements("Metrics")
@@ -196,17 +196,17 @@ namespace GalvaDor
 
                 foreach (var metric in metrics)
                 {
-                    DataType = metric.Element("Precision").Value.ToString();
+                    Precision = metric.Element("Precision").Value.ToString();
                 }
             }
             catch { }
-            return DataType;
+            return Precision;
         }
 
         public string GetScale(string APIName)
         {
             Stream s = MetricStream;
-            string DataType = null;
+            string Scale = null;
             try
             {
                 var metrics = from m in XElement.Load(XmlReader.Create(s)).Elements("Metrics")
@@ -214,12 +214,12 @@ namespace GalvaDor
                               select m;
                 foreach (var metric in metrics)
                 {
-                    DataType = metric.Element("Scale").Value.ToString();
+                    Scale = metric.Element("Scale").Value.ToString();
 
                 }
             }
             catch { }
-            return DataType;
+            return Scale;
         }
 
         /// <summary>
