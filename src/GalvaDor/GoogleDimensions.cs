@@ -172,25 +172,25 @@ namespace GalvaDor
         /// </summary>
         public string GetElement(string apiName, string element)
         {
-            string name = null;
+            string value = null;
             _stream = DimensionStream;
             try
             {
                 var dims =
                 from d in XElement.Load(XmlReader.Create(_stream)).Elements("Dimensions")
-                select new { d, xElement = d.Element("APIName") };
+                select new { d, apiNameElement = d.Element("APIName") };
 
                 var ds =
                     from d in dims
-                    where (d.xElement != null && d.xElement.Value == apiName)
+                    where (d.apiNameElement != null && d.apiNameElement.Value == apiName)
                     select d.d;
 
                 // If several entries share the API name, the last one that has the element wins.
                 foreach (var d in ds)
                 {
-                    var descElement = d.Element(element);
-                    if (descElement != null)
-                        name = descElement.Value;
+                    var child = d.Element(element);
+                    if (child != null)
+                        value = child.Value;
                 }
             }
             catch (Exception ex)
@@ -198,7 +198,7 @@ namespace GalvaDor
                 MessageBox.Show(ex.ToString());
             }
             _stream.Dispose();
-            return name;
+            return value;
         }
 
         private DataRow Row(string id, string name, string apiName)
