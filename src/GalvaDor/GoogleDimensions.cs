@@ -235,15 +235,15 @@ namespace GalvaDor
                     // the looked-up IDs; entries missing either ID are skipped.
                     var ucids =
                         from d in XElement.Load(XmlReader.Create(stream)).Elements("UnvalidCombinations")
-                            .Select(d => new { d, element = d.Element("DimensionsID") })
-                            .Select(d => new { d, xElement = d.d.Element("MetricsID") })
-                        where (d.d.element != null && ((d.xElement != null) && (d.xElement.Value == metricsId && d.d.element.Value == dimensionsId)))
+                            .Select(d => new { d, dimensionsIdElement = d.Element("DimensionsID") })
+                            .Select(d => new { d, metricsIdElement = d.d.Element("MetricsID") })
+                        where (d.d.dimensionsIdElement != null && ((d.metricsIdElement != null) && (d.metricsIdElement.Value == metricsId && d.d.dimensionsIdElement.Value == dimensionsId)))
                         select d.d.d.Elements("UCID");
 
-                    var xx = ucids.ToArray();
+                    var matches = ucids.ToArray();
                     // Any matching entry marks the pair invalid; a lookup that fails or throws
                     // leaves the pair counted as valid.
-                    foreach (var t in xx.Where(t => !string.IsNullOrEmpty(t.ToString())))
+                    foreach (var t in matches.Where(t => !string.IsNullOrEmpty(t.ToString())))
                     {
                         inv = true;
                     }
