@@ -25,14 +25,14 @@ namespace GalvaDor
             {
                 // Every column is a string, whatever type the metric has; conversion is left to
                 // the caller.
-                DataColumn Column = new DataColumn(dims[k], System.Type.GetType("System.String"));
-                dt.Columns.Add(Column);
+                DataColumn column = new DataColumn(dims[k], System.Type.GetType("System.String"));
+                dt.Columns.Add(column);
             }
 
             for (int k = 0; k < mets.Length; k++)
             {
-                DataColumn Column = new DataColumn(mets[k], System.Type.GetType("System.String"));
-                dt.Columns.Add(Column);
+                DataColumn column = new DataColumn(mets[k], System.Type.GetType("System.String"));
+                dt.Columns.Add(column);
             }
 
             foreach (Google.GData.Analytics.DataEntry de in dataFeed.Entries)
