@@ -338,7 +338,7 @@ namespace GalvaDor
                     ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource",query.Ids , "", 0, ref fire);
 
 
-                    String _MF = null, _DF = null;
+                    String metricsFilter = null, dimensionsFilter = null;
 
 
                     // The filter properties are optional. When a property is null its filter text
@@ -347,8 +347,8 @@ namespace GalvaDor
                     {
                         try
                         {
-                            _MF = ComponentMetaData.CustomPropertyCollection["MetricsFilter"].Value.ToString();
-                            ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource", GoogleAnalytics.parseProperty(_MF), "", 0, ref fire);
+                            metricsFilter = ComponentMetaData.CustomPropertyCollection["MetricsFilter"].Value.ToString();
+                            ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource", GoogleAnalytics.parseProperty(metricsFilter), "", 0, ref fire);
                         }
                         catch{}
                     }
@@ -357,15 +357,15 @@ namespace GalvaDor
                     {
                         try
                         {
-                            _DF = ComponentMetaData.CustomPropertyCollection["DimensionsFilter"].Value.ToString();
-                            ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource", GoogleAnalytics.parseProperty(_DF), "", 0, ref fire);
+                            dimensionsFilter = ComponentMetaData.CustomPropertyCollection["DimensionsFilter"].Value.ToString();
+                            ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource", GoogleAnalytics.parseProperty(dimensionsFilter), "", 0, ref fire);
                         }
                         catch { }
                     }  
 
                     // Both filter texts go through parseProperty again here, even when they are
                     // null, and are then merged into a single Filters value.
-                    query.Filters = GoogleAnalytics.FilterCombine(GoogleAnalytics.parseProperty(_MF), GoogleAnalytics.parseProperty(_DF));
+                    query.Filters = GoogleAnalytics.FilterCombine(GoogleAnalytics.parseProperty(metricsFilter), GoogleAnalytics.parseProperty(dimensionsFilter));
                     // Fields in the property are separated by '|', while the query expects ','
                     // between fields. Example: "ga:visits|ga:pageviews" becomes
                     // "ga:visits,ga:pageviews".
