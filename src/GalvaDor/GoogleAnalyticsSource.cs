@@ -390,10 +390,10 @@ namespace GalvaDor
                     try
                     {
                         bool HasRows = true;
-                        int _index = 1;
+                        int startIndex = 1;
                         while (HasRows)
                         {
-                            query.StartIndex = _index;
+                            query.StartIndex = startIndex;
                             // Each pass sends the query again with the new StartIndex. The service
                             // call and the table conversion run once per page.
                             DataTable dt = GoogleAnalytics.AsDataTable(Service.Query(query), query);
@@ -468,7 +468,7 @@ namespace GalvaDor
                                 }
                             }
 
-                            _index += 1000;
+                            startIndex += 1000;
                         }
  
                     }
