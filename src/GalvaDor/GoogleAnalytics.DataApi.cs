@@ -25,14 +25,14 @@ namespace GalvaDor
             {
                 // Every column is a string, whatever type the metric has; conversion is left to
                 // the caller.
-                DataColumn Column = new DataColumn(dims[k], System.Type.GetType("System.String"));
-                dt.Columns.Add(Column);
+                DataColumn column = new DataColumn(dims[k], System.Type.GetType("System.String"));
+                dt.Columns.Add(column);
             }
 
             for (int k = 0; k < mets.Length; k++)
             {
-                DataColumn Column = new DataColumn(mets[k], System.Type.GetType("System.String"));
-                dt.Columns.Add(Column);
+                DataColumn column = new DataColumn(mets[k], System.Type.GetType("System.String"));
+                dt.Columns.Add(column);
             }
 
             foreach (Google.GData.Analytics.DataEntry de in dataFeed.Entries)
@@ -64,8 +64,7 @@ namespace GalvaDor
         /// </summary>
         public static string FilterCombine(string DimensionsFilter, string MetricsFilter)
         {
-            string NewFilter = null;
-            NewFilter = DimensionsFilter;
+            string NewFilter = DimensionsFilter;
             if (!String.IsNullOrEmpty(NewFilter) && !String.IsNullOrEmpty(MetricsFilter))
                 NewFilter = NewFilter + ";";
             if (!String.IsNullOrEmpty(MetricsFilter))
@@ -81,18 +80,18 @@ namespace GalvaDor
         {
             string output = null;
             string[] Values = Value.Split(';');
-            int z = 0;
+            int entryCount = 0;
             // The last ';'-split piece is always skipped, so input is expected to end with ';'.
             // For "a|b|c|d;e|f|g|h;" the output is "bcd;fgh", and an empty string gives null.
             for (int j = 0; j < Values.Length-1; j++)
             {
                 string[] values = Values[j].Split('|');
-                if (z > 0)
+                if (entryCount > 0)
                     output = output + ";";
 
                 // Part 0 of each entry is dropped and parts 1 to 3 are joined with no separator.
                 output = output + values[1] + values[2] + values[3];
-                z++;
+                entryCount++;
             }
             return output;
         }

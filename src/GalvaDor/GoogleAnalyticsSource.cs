@@ -15,8 +15,7 @@ namespace GalvaDor
     public class GoogleAnalyticsSource : PipelineComponent
     {
         /// <summary>
-        /// This is the data feed address. PrimeOutput builds its query from the same literal
-        /// instead of using this constant.
+        /// This is the data feed address.
         /// </summary>
         public const string dataFeedUrl = "https://www.google.com/analytics/feeds/data";
 
@@ -333,13 +332,13 @@ namespace GalvaDor
                     Service.setUserCredentials(ComponentMetaData.CustomPropertyCollection["Username"].Value.ToString(),
                                                 ComponentMetaData.CustomPropertyCollection["Password"].Value.ToString());
 
-                    Google.GData.Analytics.DataQuery query = new Google.GData.Analytics.DataQuery("https://www.google.com/analytics/feeds/data");
+                    Google.GData.Analytics.DataQuery query = new Google.GData.Analytics.DataQuery(dataFeedUrl);
                     query.Ids = ComponentMetaData.CustomPropertyCollection["Profile"].Value.ToString();
 
                     ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource",query.Ids , "", 0, ref fire);
 
 
-                    String _MF = null, _DF = null;
+                    String metricsFilter = null, dimensionsFilter = null;
 
 
                     // The filter properties are optional. When a property is null its filter text
@@ -348,8 +347,8 @@ namespace GalvaDor
                     {
                         try
                         {
-                            _MF = ComponentMetaData.CustomPropertyCollection["MetricsFilter"].Value.ToString();
-                            ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource", GoogleAnalytics.parseProperty(_MF), "", 0, ref fire);
+                            metricsFilter = ComponentMetaData.CustomPropertyCollection["MetricsFilter"].Value.ToString();
+                            ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource", GoogleAnalytics.parseProperty(metricsFilter), "", 0, ref fire);
                         }
                         catch{}
                     }
@@ -358,15 +357,15 @@ namespace GalvaDor
                     {
                         try
                         {
-                            _DF = ComponentMetaData.CustomPropertyCollection["DimensionsFilter"].Value.ToString();
-                            ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource", GoogleAnalytics.parseProperty(_DF), "", 0, ref fire);
+                            dimensionsFilter = ComponentMetaData.CustomPropertyCollection["DimensionsFilter"].Value.ToString();
+                            ComponentMetaData.FireInformation(0, "SSIS GoogleAnalyticsSource", GoogleAnalytics.parseProperty(dimensionsFilter), "", 0, ref fire);
                         }
                         catch { }
                     }  
 
                     // Both filter texts go through parseProperty again here, even when they are
                     // null, and are then merged into a single Filters value.
-                    query.Filters = GoogleAnalytics.FilterCombine(GoogleAnalytics.parseProperty(_MF), GoogleAnalytics.parseProperty(_DF));
+                    query.Filters = GoogleAnalytics.FilterCombine(GoogleAnalytics.parseProperty(metricsFilter), GoogleAnalytics.parseProperty(dimensionsFilter));
                     // Fields in the property are separated by '|', while the query expects ','
                     // between fields. Example: "ga:visits|ga:pageviews" becomes
                     // "ga:visits,ga:pageviews".
@@ -391,10 +390,10 @@ namespace GalvaDor
                     try
                     {
                         bool HasRows = true;
-                        int _index = 1;
+                        int startIndex = 1;
                         while (HasRows)
                         {
-                            query.StartIndex = _index;
+                            query.StartIndex = startIndex;
                             // Each pass sends the query again with the new StartIndex. The service
                             // call and the table conversion run once per page.
                             DataTable dt = GoogleAnalytics.AsDataTable(Service.Query(query), query);
@@ -469,7 +468,7 @@ namespace GalvaDor
                                 }
                             }
 
-                            _index += 1000;
+                            startIndex += 1000;
                         }
  
                     }
@@ -550,15 +549,15 @@ namespace GalvaDor
                     // The column list is rebuilt from scratch on every call, so repeated
                     // validation does not pile up duplicate columns.
                     _Columns.Clear();
-                    string[] MCOPARAMS = ComponentMetaData.CustomPropertyCollection["Metrics"].Value.ToString().Split('|');
-                    string[] DMPARAMS = ComponentMetaData.CustomPropertyCollection["Dimensions"].Value.ToString().Split('|');
+                    string[] metricNames = ComponentMetaData.CustomPropertyCollection["Metrics"].Value.ToString().Split('|');
+                    string[] dimensionNames = ComponentMetaData.CustomPropertyCollection["Dimensions"].Value.ToString().Split('|');
 
                     // Dimensions fill the start of the array and metrics follow after
-                    // DMPARAMS.Length. Example: two dimensions and three metrics give indexes 0-1
+                    // dimensionNames.Length. Example: two dimensions and three metrics give indexes 0-1
                     // for dimensions and 2-4 for metrics.
-                    string[] ColumnList = new string[MCOPARAMS.Length + DMPARAMS.Length];
+                    string[] ColumnList = new string[metricNames.Length + dimensionNames.Length];
                     ComponentMetaData.CustomPropertyCollection["Dimensions"].Value.ToString().Split('|').CopyTo(ColumnList, 0);
-                    ComponentMetaData.CustomPropertyCollection["Metrics"].Value.ToString().Split('|').CopyTo(ColumnList, DMPARAMS.Length);
+                    ComponentMetaData.CustomPropertyCollection["Metrics"].Value.ToString().Split('|').CopyTo(ColumnList, dimensionNames.Length);
 
 
                     for (int i = 0; i < ColumnList.Length; i++)

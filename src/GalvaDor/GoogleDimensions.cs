@@ -172,25 +172,25 @@ namespace GalvaDor
         /// </summary>
         public string GetElement(string apiName, string element)
         {
-            string name = null;
+            string value = null;
             _stream = DimensionStream;
             try
             {
                 var dims =
                 from d in XElement.Load(XmlReader.Create(_stream)).Elements("Dimensions")
-                select new { d, xElement = d.Element("APIName") };
+                select new { d, apiNameElement = d.Element("APIName") };
 
                 var ds =
                     from d in dims
-                    where (d.xElement != null && d.xElement.Value == apiName)
+                    where (d.apiNameElement != null && d.apiNameElement.Value == apiName)
                     select d.d;
 
                 // If several entries share the API name, the last one that has the element wins.
                 foreach (var d in ds)
                 {
-                    var descElement = d.Element(element);
-                    if (descElement != null)
-                        name = descElement.Value;
+                    var child = d.Element(element);
+                    if (child != null)
+                        value = child.Value;
                 }
             }
             catch (Exception ex)
@@ -198,7 +198,7 @@ namespace GalvaDor
                 MessageBox.Show(ex.ToString());
             }
             _stream.Dispose();
-            return name;
+            return value;
         }
 
         private DataRow Row(string id, string name, string apiName)
@@ -235,15 +235,15 @@ namespace GalvaDor
                     // the looked-up IDs; entries missing either ID are skipped.
                     var ucids =
                         from d in XElement.Load(XmlReader.Create(stream)).Elements("UnvalidCombinations")
-                            .Select(d => new { d, element = d.Element("DimensionsID") })
-                            .Select(d => new { d, xElement = d.d.Element("MetricsID") })
-                        where (d.d.element != null && ((d.xElement != null) && (d.xElement.Value == metricsId && d.d.element.Value == dimensionsId)))
+                            .Select(d => new { d, dimensionsIdElement = d.Element("DimensionsID") })
+                            .Select(d => new { d, metricsIdElement = d.d.Element("MetricsID") })
+                        where (d.d.dimensionsIdElement != null && ((d.metricsIdElement != null) && (d.metricsIdElement.Value == metricsId && d.d.dimensionsIdElement.Value == dimensionsId)))
                         select d.d.d.Elements("UCID");
 
-                    var xx = ucids.ToArray();
+                    var matches = ucids.ToArray();
                     // Any matching entry marks the pair invalid; a lookup that fails or throws
                     // leaves the pair counted as valid.
-                    foreach (var t in xx.Where(t => !string.IsNullOrEmpty(t.ToString())))
+                    foreach (var t in matches.Where(t => !string.IsNullOrEmpty(t.ToString())))
                     {
                         inv = true;
                     }
