@@ -405,9 +405,8 @@ namespace GalvaDor
         /// token, and does nothing when no token is stored. The return value is the retry count the
         /// Load handler checks.
         /// </summary>
-        int LoaderLogin(int login = 0)
+        int LoaderLogin(int attempts = 0)
         {
-            int attempts = login;
             try
             {
                 if (_dtsComponentMetadata.CustomPropertyCollection["RefreshToken"].Value != null)
@@ -450,7 +449,7 @@ namespace GalvaDor
                         // from 0, if every try fails on the rate limit there are four attempts and
                         // four one-second sleeps, and the method returns 3, which the Load handler
                         // reads as failure. A success on the third attempt returns 2.
-                        return attempts = LoaderLogin(attempts + 1);
+                        return LoaderLogin(attempts + 1);
                     }
                 }
             }
