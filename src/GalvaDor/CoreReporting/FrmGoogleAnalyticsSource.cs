@@ -153,7 +153,7 @@ namespace GalvaDor
                 int i = 0;
                 // One slot per stored name is enough only while each list value occurs once in the
                 // list.
-                int[] x = new int[dim.Length];
+                int[] indexes = new int[dim.Length];
                 int j = 0;
 
                 foreach (DataRowView dr in clbDimension.Items)
@@ -162,7 +162,7 @@ namespace GalvaDor
                     {
                         if (dr[clbDimension.ValueMember].ToString() == dim[k])
                         {
-                            x[j] = i;
+                            indexes[j] = i;
                             j++;
                         }
                     }
@@ -171,7 +171,7 @@ namespace GalvaDor
 
                 for (int k = 0; k <= j - 1; k++)
                 {
-                    clbDimension.SetItemChecked(x[k], true);
+                    clbDimension.SetItemChecked(indexes[k], true);
                 }
             }
         }
@@ -202,7 +202,7 @@ namespace GalvaDor
                 // raised by each SetItemChecked.
                 string[] met = value.Split('|');
                 int i = 0;
-                int[] x = new int[met.Length];
+                int[] indexes = new int[met.Length];
                 int j = 0;
                 foreach (DataRowView dr in clbMetrics.Items)
                 {
@@ -210,7 +210,7 @@ namespace GalvaDor
                     {
                         if (dr[clbMetrics.ValueMember].ToString() == met[k])
                         {
-                            x[j] = i;
+                            indexes[j] = i;
                             j++;
                         }
                     }
@@ -219,7 +219,7 @@ namespace GalvaDor
 
                 for (int k = 0; k <= j - 1; k++)
                 {
-                    clbMetrics.SetItemChecked(x[k], true);
+                    clbMetrics.SetItemChecked(indexes[k], true);
                 }
             }
         }
