@@ -582,9 +582,9 @@ namespace GalvaDor
 
 
             }
-            catch (Exception cfgx)
+            catch (Exception ex)
             {
-                var pFrm = new FrmCustomError { PErrorText = cfgx.ToString() };
+                var pFrm = new FrmCustomError { PErrorText = ex.ToString() };
                 pFrm.ShowDialog();
             }
 
