@@ -902,8 +902,8 @@ namespace GalvaDor
 
                 var name = new DataColumn { ColumnName = "Name", DataType = Type.GetType("System.String") };
                 dt.Columns.Add(name);
-                var nid = new DataColumn {ColumnName = "ID", DataType = Type.GetType("System.String")};
-                dt.Columns.Add(nid);
+                var id = new DataColumn {ColumnName = "ID", DataType = Type.GetType("System.String")};
+                dt.Columns.Add(id);
 
 
                 foreach (Google.Apis.Analytics.v3.Data.Segment tmpSegment in segments.Items)
