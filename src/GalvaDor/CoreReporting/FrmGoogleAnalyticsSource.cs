@@ -153,7 +153,7 @@ namespace GalvaDor
                 int i = 0;
                 // One slot per stored name is enough only while each list value occurs once in the
                 // list.
-                int[] x = new int[dim.Length];
+                int[] indexes = new int[dim.Length];
                 int j = 0;
 
                 foreach (DataRowView dr in clbDimension.Items)
@@ -162,7 +162,7 @@ namespace GalvaDor
                     {
                         if (dr[clbDimension.ValueMember].ToString() == dim[k])
                         {
-                            x[j] = i;
+                            indexes[j] = i;
                             j++;
                         }
                     }
@@ -171,7 +171,7 @@ namespace GalvaDor
 
                 for (int k = 0; k <= j - 1; k++)
                 {
-                    clbDimension.SetItemChecked(x[k], true);
+                    clbDimension.SetItemChecked(indexes[k], true);
                 }
             }
         }
@@ -202,7 +202,7 @@ namespace GalvaDor
                 // raised by each SetItemChecked.
                 string[] met = value.Split('|');
                 int i = 0;
-                int[] x = new int[met.Length];
+                int[] indexes = new int[met.Length];
                 int j = 0;
                 foreach (DataRowView dr in clbMetrics.Items)
                 {
@@ -210,7 +210,7 @@ namespace GalvaDor
                     {
                         if (dr[clbMetrics.ValueMember].ToString() == met[k])
                         {
-                            x[j] = i;
+                            indexes[j] = i;
                             j++;
                         }
                     }
@@ -219,7 +219,7 @@ namespace GalvaDor
 
                 for (int k = 0; k <= j - 1; k++)
                 {
-                    clbMetrics.SetItemChecked(x[k], true);
+                    clbMetrics.SetItemChecked(indexes[k], true);
                 }
             }
         }
@@ -405,9 +405,8 @@ namespace GalvaDor
         /// token, and does nothing when no token is stored. The return value is the retry count the
         /// Load handler checks.
         /// </summary>
-        int LoaderLogin(int login = 0)
+        int LoaderLogin(int attempts = 0)
         {
-            int attempts = login;
             try
             {
                 if (_dtsComponentMetadata.CustomPropertyCollection["RefreshToken"].Value != null)
@@ -450,7 +449,7 @@ namespace GalvaDor
                         // from 0, if every try fails on the rate limit there are four attempts and
                         // four one-second sleeps, and the method returns 3, which the Load handler
                         // reads as failure. A success on the third attempt returns 2.
-                        return attempts = LoaderLogin(attempts + 1);
+                        return LoaderLogin(attempts + 1);
                     }
                 }
             }
@@ -583,9 +582,9 @@ namespace GalvaDor
 
 
             }
-            catch (Exception cfgx)
+            catch (Exception ex)
             {
-                var pFrm = new FrmCustomError { PErrorText = cfgx.ToString() };
+                var pFrm = new FrmCustomError { PErrorText = ex.ToString() };
                 pFrm.ShowDialog();
             }
 
@@ -903,8 +902,8 @@ namespace GalvaDor
 
                 var name = new DataColumn { ColumnName = "Name", DataType = Type.GetType("System.String") };
                 dt.Columns.Add(name);
-                var nid = new DataColumn {ColumnName = "ID", DataType = Type.GetType("System.String")};
-                dt.Columns.Add(nid);
+                var id = new DataColumn {ColumnName = "ID", DataType = Type.GetType("System.String")};
+                dt.Columns.Add(id);
 
 
                 foreach (Google.Apis.Analytics.v3.Data.Segment tmpSegment in segments.Items)
