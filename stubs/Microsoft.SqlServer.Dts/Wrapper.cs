@@ -108,8 +108,9 @@ namespace Microsoft.SqlServer.Dts.Pipeline.Wrapper
 namespace Microsoft.SqlServer.Dts.Pipeline.Wrapper
 {
     /// <summary>
-    /// 003's interfaces are marked as local copies of types that live in the SSIS interop
-    /// assemblies; this stand-in is the assembly that defines them, so the mark means nothing here.
+    /// The program's interface copies in Pipeline/ and Runtime/ are marked as local copies of types
+    /// that live in the SSIS interop assemblies; this stand-in is the assembly that defines them, so
+    /// the mark means nothing here.
     /// </summary>
     internal sealed class TypeIdentifierAttribute : Attribute { }
 }
